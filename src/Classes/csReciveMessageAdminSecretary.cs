@@ -1,0 +1,28 @@
+using System;
+
+namespace SendMessageProject.Classes
+{
+    public class csReciveMessageAdminSecretary
+    {
+        public string MessageText { get; set; }
+        public string SecretaryName { get; set; }
+        public string ReciveNumber { get; set; }
+        public DateTime DateRecive { get; set; }
+        public bool Active { get; set; }
+        public int id { get; set; }
+
+        /// <summary>
+        /// The first three arguments are strings, in the order text, secretary name, number, so a
+        /// swap still compiles. id comes last.
+        /// </summary>
+        public csReciveMessageAdminSecretary(string _MessageText,string _SecretaryName,string _ReciveNumber,DateTime _DateRecive,bool _Active,int _Id)
+        {
+            MessageText = _MessageText;
+            SecretaryName = _SecretaryName;
+            ReciveNumber = _ReciveNumber;
+            DateRecive = _DateRecive;
+            Active = _Active;
+            id=_Id;
+        }
+    }
+}
