@@ -1,6 +1,6 @@
 namespace SendMessageProject.Property
 {
-    internal class ConnectionInformation
+    internal partial class ConnectionInformation
     {
         /// <summary>
         /// Production and staging bases share the same api/message/ path.

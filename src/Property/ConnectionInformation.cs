@@ -3,7 +3,7 @@ namespace SendMessageProject.Property
     /// <summary>
     /// Fixed addresses; constants are compiled into any code that reads them.
     /// </summary>
-    internal class ConnectionInformation
+    internal partial class ConnectionInformation
     {
         public const string LocalIP = "10.10.0.3";
 

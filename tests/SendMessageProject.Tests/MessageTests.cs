@@ -1,0 +1,30 @@
+using SendMessageProject.Classes;
+using Xunit;
+
+namespace SendMessageProject.Tests
+{
+    public class MessageTests
+    {
+        [Fact]
+        public void ReceivedMessageIsSplitIntoItsFields()
+        {
+            var msg = new msgSMS("8842~+989121234567~1402051230~سلام");
+
+            Assert.Equal("8842", msg.CodePeygiri);
+            Assert.Equal("09121234567", msg.Mobile);
+            Assert.Equal("14/02/05", msg.DateStr);
+            Assert.Equal("12:30", msg.TimeStr);
+            Assert.Equal("سلام", msg.MessagePsw);
+        }
+
+        [Fact]
+        public void PriceAnswerGivesEnglishPersianAndAmount()
+        {
+            var price = new PriceSMS("Credit~اعتبار~1500");
+
+            Assert.Equal("Credit", price.English);
+            Assert.Equal("اعتبار", price.Persian);
+            Assert.Equal("1500", price.Amount);
+        }
+    }
+}
