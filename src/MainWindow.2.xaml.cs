@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using Telerik.Windows.Controls.Docking;
-using Gartevel_Records;
 using System.Windows;
 using System.Windows.Controls;
 

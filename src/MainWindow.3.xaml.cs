@@ -15,7 +15,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.Navigation;
 
 namespace SendMessageProject
 {

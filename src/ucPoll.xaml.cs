@@ -12,7 +12,6 @@ using System.Security.Cryptography;
 using Microsoft.Win32;
 using System.Threading;
 using System.Globalization;
-using Asan_Records;
 using winForm = System.Windows.Forms;
 using SendMessageProject.Classes;
 

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using SendMessageProject.Classes;
 using System.Data.OleDb;
 using System.Collections.Generic;
-using Asan_Records;
 using Telerik.Windows.Controls;
 
 namespace SendMessageProject

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Data.OleDb;
 using SendMessageProject.Classes;
-using Asan_Records;
 
 namespace SendMessageProject
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Telerik.Windows.Documents.Model;
 using Microsoft.Win32;
 using System.IO;
 using ClosedXML.Excel;

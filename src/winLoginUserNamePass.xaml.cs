@@ -11,7 +11,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using Telerik.Windows.Controls;
-using Telerik;
 using System.Management;
 using SendMessageProject.Classes;
 

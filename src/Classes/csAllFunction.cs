@@ -1,7 +1,5 @@
 using System;
-using Telerik;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.GridView;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

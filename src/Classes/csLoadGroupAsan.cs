@@ -1,5 +1,4 @@
 using System;
-using DataBase;
 using Asan;
 
 
