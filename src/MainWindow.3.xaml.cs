@@ -708,6 +708,7 @@ namespace SendMessageProject
                 // Clearing the centre panel removes any open editor, so the placeholder buttons
                 // find nothing to insert into afterwards.
                 dkpCenter.Children.Clear();
+                dkpCenter.Children.Add(new ucSetting());
             }
             catch (Exception exc)
             {

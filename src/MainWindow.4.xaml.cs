@@ -251,8 +251,8 @@ namespace SendMessageProject
         }
        
         /// <summary>
-        /// Unlike the other screen buttons, this one calls Collapsed() before it swaps the centre
-        /// content.
+        /// Unlike the other screen buttons but like the template editors' buttons, this one calls
+        /// Collapsed() before it swaps the centre content.
         /// </summary>
         private void btnReporSumery_Click_1(object sender, RoutedEventArgs e)
         {
@@ -300,6 +300,142 @@ namespace SendMessageProject
         {
             dkpCenter.Children.Clear();
             dkpCenter.Children.Add(new ucSendTakSofal());
+        }
+
+        /// <summary>
+        /// The template editors are this window's own instances, so the placeholder buttons write
+        /// into the one on screen; each shows its own placeholder panel.
+        /// </summary>
+        private void btnNewMessage_Click(object sender, RoutedEventArgs e)
+        {
+            Collapsed();
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(ucnewMessage);
+            radpanelbaritemDate.Visibility = Visibility.Visible;
+            radpanelbaritemDate.IsExpanded = true;
+        }
+
+        private void btnEditMessage_Click(object sender, RoutedEventArgs e)
+        {
+            Collapsed();
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(ucEditMessage);
+        }
+
+        private void btnNewSecretary_Click(object sender, RoutedEventArgs e)
+        {
+            Collapsed();
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(ucNewEnemySecretarMessage);
+            radpanelbaritemSecretary.Visibility = Visibility.Visible;
+            radpanelbaritemSecretary.IsExpanded = true;
+        }
+
+        private void btnReportSecretary_Click(object sender, RoutedEventArgs e)
+        {
+            Collapsed();
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucReportSecretary(radpanelbaritemSecretary));
+        }
+
+        private void btnSingleMessageSend_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucSingleMessageSend());
+        }
+
+        private void btnSendWizardMessage_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucSendWizardMessage(txtPath));
+        }
+
+        private void btnBroadCastSend_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucBroadCastSend());
+        }
+
+        private void btnAsanGroup_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucAsanGroup(txtPath));
+        }
+
+        private void btnPhoneBookPrivate_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucPhoneBookPrivate());
+        }
+
+        private void btnEditPhoneBook_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucEditPhoneBook(radpanelbaritemDate));
+        }
+
+        private void btnReciveMessage_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucReciveMessage());
+        }
+
+        private void btnReportAdminSecretary_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucReportAdminSecretary());
+        }
+
+        private void btnSendMessageReportSecretaryAdmin_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucSendMessageReportSecretaryAdmin());
+        }
+
+        private void btnReciveMessageSecretaryAdmin_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucReciveMessageSecretaryAdmin());
+        }
+
+        private void btnSecretarySendMessage_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucSecretarySendMessage());
+        }
+
+        private void btnSendReport_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucSendReport());
+        }
+
+        private void btnNotSendMessage_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucNotSendMessage());
+        }
+
+        private void btnReportUser_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucReportUser(radribbonviewTop));
+        }
+
+        private void btnAddNewUser_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucAddNewUser(radribbonviewTop));
+        }
+
+        private void btnSendEnglishMessageToAsatid_Click(object sender, RoutedEventArgs e)
+        {
+            new Win.winSendEnglishMessageToAsatid().Show();
+        }
+
+        private void btnSendMessageToAAsatiDaneshgah_Click(object sender, RoutedEventArgs e)
+        {
+            new Win.winSendMessageToAAsatiDaneshgah().Show();
         }
 
 

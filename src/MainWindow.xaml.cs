@@ -49,11 +49,45 @@ namespace SendMessageProject
             set { _lineMode = value; }
         }
 
+        private static int _lineMode;
+
         public static bool SendWithOtherOperator { get; internal set; }
+
+        /// <summary>
+        /// SMS accounts of the two lines, read from the Register files at login and changed from
+        /// the settings screen; every sender reads them from here.
+        /// </summary>
+        public static string SMSLine = "";
+        public static string SMSUserName = "";
+        public static string SMSPassword = "";
+        public static string Sms1000Line = "";
+        public static string Sms1000UserName = "";
+        public static string Sms1000Password = "";
+        public static string Sms1000Company = "";
+
+        /// <summary>
+        /// The logged-in user's name, which login stores in the settings.
+        /// </summary>
+        public static string User { get { return Settings.Default.UserName; } }
+
+        /// <summary>
+        /// The send list built by Create_Message and shown by ucSendWizardMessage, with the row
+        /// counter and the numbers of the entry being built.
+        /// </summary>
+        public static List<csWizardMessage> lstWizard = new List<csWizardMessage>();
+        public static int Row;
+        public static string Tellephone = "";
+        public static string Mobaile1 = "";
+        public static string Mobile2 = "";
+
+        /// <summary>
+        /// Fetches and answers received messages every RepeatTime minutes while auto-read is on.
+        /// </summary>
+        public static DispatcherTimer dispatcherTimerReciveMessage = new DispatcherTimer();
 
         private ucNewFrame ucnewMessage = new ucNewFrame();
         private ucNewEnemySecretary ucNewEnemySecretarMessage = new ucNewEnemySecretary();
-        private ucMessageEdit ucEditMessage = new ucMessageEdit();
+        private ucMessageEdit ucEditMessage;
         private List<csGroup> listGroupTell = new List<csGroup>();
 
         private List<Telerik.Windows.Controls.RadTreeViewItem> Group = new List<Telerik.Windows.Controls.RadTreeViewItem>();
@@ -98,6 +132,15 @@ namespace SendMessageProject
             // set after InitializeComponent has created dkpCenter, and the window constructed last
             // overwrites it.
             Dockt = dkpCenter;
+            // The template list shows and hides the placeholder panel of its editing tabs.
+            ucEditMessage = new ucMessageEdit(radpanelbaritemDate);
+            txtPath.Text = Settings.Default.AsanPath;
+            dispatcherTimerReciveMessage.Tick += dispatcherTimerReciveMessage_Tick;
+            if (Settings.Default.AutoGetReciveMessage)
+            {
+                dispatcherTimerReciveMessage.Interval = new TimeSpan(0, Convert.ToInt32(Settings.Default.RepeatTime), 0);
+                dispatcherTimerReciveMessage.Start();
+            }
             // AdminPass is forced to true and persisted on every start, before the first-login
             // check, whoever is logged in.
             Settings.Default.AdminPass = true;
@@ -144,6 +187,58 @@ namespace SendMessageProject
                 radribbongroupTaxSofal.Visibility = Visibility.Collapsed;
                 radribbongroupSendTakSofal.Visibility = Visibility.Collapsed;
             }
+        }
+
+        /// <summary>
+        /// Fetches the waiting messages of the answering line and answers each one, as the receive
+        /// screen does: line 1000 through ucReciveMessage.Get1000, otherwise the web service.
+        /// </summary>
+        private static void dispatcherTimerReciveMessage_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(Settings.Default.AnswerMode) || Settings.Default.AnswerMode == "1000")
+                {
+                    ucReciveMessage.Get1000();
+                }
+                else
+                {
+                    ir.gartevel7.SMS_Service sms = new ir.gartevel7.SMS_Service();
+                    string recive = sms.SMS_Get(SMSUserName, SMSPassword, "1");
+                    while (Convert.ToInt32(recive) > 0)
+                    {
+                        new csAnswerMessageSecretary().Answer(new msgSMS(sms.SMS_Get(SMSUserName, SMSPassword, "2")));
+                        recive = sms.SMS_Get(SMSUserName, SMSPassword, "1");
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا");
+            }
+        }
+
+        /// <summary>
+        /// Reloads the template list if it is open, after ucNewFrame has saved a new template.
+        /// </summary>
+        public static void LoadMessageList()
+        {
+            foreach (object item in Dockt.Children)
+            {
+                if (item is ucMessageEdit)
+                    (item as ucMessageEdit).lstEditMessage.RaiseEvent(new RoutedEventArgs(FrameworkElement.LoadedEvent));
+            }
+        }
+
+        /// <summary>
+        /// Hides both placeholder panels, for screens that hold no template editor.
+        /// </summary>
+        private void Collapsed()
+        {
+            radpanelbaritemDate.Visibility = Visibility.Collapsed;
+            radpanelbaritemDate.IsExpanded = false;
+            radpanelbaritemSecretary.Visibility = Visibility.Collapsed;
+            radpanelbaritemSecretary.IsExpanded = false;
         }
 
         private void radribbonviewTop_MinimizedChanged_1(object sender, Telerik.Windows.RadRoutedEventArgs e)
