@@ -2,6 +2,9 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using SendMessageProject.Common.RestAPIs.Contracts;
+using SendMessageProject.Property;
+using Newtonsoft.Json;
+using RestSharp;
 
 namespace SendMessageProject.Win
 {
@@ -73,7 +76,33 @@ namespace SendMessageProject.Win
 
         #region Private methods
 
-
+        /// <summary>
+        /// Posts the contract as JSON to the message API (the staging base in test mode) and tells
+        /// the user the outcome; a sent message clears the box.
+        /// </summary>
+        private void requestMessage(SendMessageAASatiDaneshgah_Contract contract)
+        {
+            try
+            {
+                RestClient client = new RestClient(ApplicationInformation.TestMode ? ConnectionInformation.Stage_RestAPIURL : ConnectionInformation.Prod_RestAPIURL);
+                RestRequest request = new RestRequest("SendMessageAASatiDaneshgah", Method.POST);
+                request.AddParameter("application/json", JsonConvert.SerializeObject(contract), ParameterType.RequestBody);
+                IRestResponse response = client.Execute(request);
+                if (response.IsSuccessful)
+                {
+                    MessageBox.Show("پیام ارسال شد", "", MessageBoxButton.OK, MessageBoxImage.Information);
+                    MessageText = "";
+                }
+                else
+                {
+                    MessageBox.Show("پیام ارسال نشد\n" + (response.ErrorMessage ?? response.StatusDescription), "خطا", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا");
+            }
+        }
 
         #endregion
     }
