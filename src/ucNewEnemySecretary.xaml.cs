@@ -160,7 +160,7 @@ namespace SendMessageProject
                 }
                 else if (rdbSecretaryPersonCode.IsChecked.Value)
                 {
-                    Password = "PersonCode" + txtFixedPass.Text;
+                    Password = "PersonCode";
                 }
                 else
                 {

@@ -56,7 +56,6 @@ namespace SendMessageProject
                 Recive.Clear();
                 foreach (DataRowView dr in AllShowMessage.Tables["AllMesageRecive"].DefaultView)
                 {
-                    i++;
                     Recive.Add(new csReciveMessage(
                         false,
                         i = i + 1,
@@ -197,7 +196,6 @@ namespace SendMessageProject
                 Recive.Clear();
                 foreach (DataRowView dr in AllShowMessage.Tables["AllMesageRecive"].DefaultView)
                 {
-                    i++;
                     Recive.Add(new csReciveMessage(
                         false,
                         i = i + 1,

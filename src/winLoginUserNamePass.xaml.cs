@@ -162,6 +162,7 @@ namespace SendMessageProject
                     Create_ReciveMessagePoll(connectionAllMessageSendRecive);
 
                     Create_AccountTypeM(connection);
+                    Create_StepCreateM(connection);
                     Create_CustomerM(connection);
                     Create_RegionM(connection);
                     Create_Contact(connection);
