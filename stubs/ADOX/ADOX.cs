@@ -17,7 +17,7 @@ namespace ADOX
         /// <summary>Creates the database the connection string names and keeps its open connection.</summary>
         public object Create(string ConnectString)
         {
-            Type type = Type.GetTypeFromProgID("ADOX.Catalog");
+            Type type = Environment.OSVersion.Platform == PlatformID.Win32NT ? Type.GetTypeFromProgID("ADOX.Catalog") : null;
             if (type == null)
                 throw new InvalidOperationException("The Access catalogue component (ADOX.Catalog) is missing on this machine.");
             dynamic catalog = Activator.CreateInstance(type);
