@@ -419,10 +419,10 @@ namespace SendMessageProject.Classes
                         (ms as DataRowView).Row.ItemArray[2].ToString(),//Tozih
                         (ms as DataRowView).Row.ItemArray[3].ToString(),//AnswerAndQues
                         Convert.ToDateTime((ms as DataRowView).Row.ItemArray[4]),//ExpireDate
-                        Convert.ToBoolean((ms as DataRowView).Row.ItemArray[5]),//ConfirmSendTrue
-                        Convert.ToBoolean((ms as DataRowView).Row.ItemArray[6]),//SendForFalse
+                        Convert.ToBoolean((ms as DataRowView).Row.ItemArray[5]),//MultiAnswerFromOne
+                        Convert.ToBoolean((ms as DataRowView).Row.ItemArray[6]),//ConfirmSendTrue
                         (ms as DataRowView).Row.ItemArray[7].ToString(),//ConfirmTexture
-                        Convert.ToBoolean((ms as DataRowView).Row.ItemArray[8]),//MultiAnswerFromOne
+                        Convert.ToBoolean((ms as DataRowView).Row.ItemArray[8]),//SendForFalse
                         (ms as DataRowView).Row.ItemArray[9].ToString(),//FalseSmsTexture
                         Convert.ToDateTime((ms as DataRowView).Row.ItemArray[10])));
 

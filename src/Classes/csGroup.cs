@@ -10,7 +10,7 @@ namespace SendMessageProject.Classes
         /// 0.
         /// </summary>
         public int? GroupDetailNum { set; get; }
-        public csGroup(int _id, int _row, string _groupname, int? _GroupDetailNum)
+        public csGroup(int _id, int _row, string _groupname, int? _GroupDetailNum = null)
         {
             id=_id; row = _row; groupname = _groupname;
             GroupDetailNum = _GroupDetailNum;
