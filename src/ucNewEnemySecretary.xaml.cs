@@ -194,7 +194,7 @@ namespace SendMessageProject
 
         private void btnAsanPath_Click_1(object sender, RoutedEventArgs e)
         {
-            winAsanPath win = new winAsanPath();
+            winGartevelPath win = new winGartevelPath();
             win.ShowDialog();
         }
 
