@@ -18,6 +18,12 @@ namespace SendMessageProject.Tests
         }
 
         [Fact]
+        public void MessageWithFewerThanFourFieldsIsRefused()
+        {
+            Assert.ThrowsAny<System.IndexOutOfRangeException>(() => new msgSMS("8842~+989121234567~1402051230"));
+        }
+
+        [Fact]
         public void PriceAnswerGivesEnglishPersianAndAmount()
         {
             var price = new PriceSMS("Credit~اعتبار~1500");
