@@ -172,6 +172,25 @@ namespace SendMessageProject
                 txbUserTypeA.Text = "کاربر";
             }
 
+            // The ribbon buttons that ucAddNewUser took away from this user are hidden.
+            try
+            {
+                System.Data.OleDb.OleDbDataAdapter daAccess = new System.Data.OleDb.OleDbDataAdapter("select ComponentName from AccessUser where UserId=?", winLoginUserNamePass.connection);
+                daAccess.SelectCommand.Parameters.AddWithValue("@UserId", Convert.ToInt32(Settings.Default.UserId));
+                System.Data.DataTable dtAccess = new System.Data.DataTable();
+                daAccess.Fill(dtAccess);
+                foreach (System.Data.DataRow row in dtAccess.Rows)
+                {
+                    UIElement button = FindName(row[0].ToString()) as UIElement;
+                    if (button != null)
+                        button.Visibility = Visibility.Collapsed;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا");
+            }
+
             // Both labels are made visible unconditionally, whatever the line or user type.
             lblGaranti.Visibility = Visibility.Visible;
             lblSerial.Visibility = Visibility.Visible;
