@@ -380,6 +380,12 @@ namespace SendMessageProject
             dkpCenter.Children.Add(new ucReciveMessage());
         }
 
+        private void btnNewSecretaryAdmin_Click(object sender, RoutedEventArgs e)
+        {
+            dkpCenter.Children.Clear();
+            dkpCenter.Children.Add(new ucSecretaryAdmin());
+        }
+
         private void btnReportAdminSecretary_Click(object sender, RoutedEventArgs e)
         {
             dkpCenter.Children.Clear();

@@ -5,6 +5,7 @@ using SendMessageProject.Classes;
 using SendMessageProject.Properties;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -172,24 +173,7 @@ namespace SendMessageProject
                 txbUserTypeA.Text = "کاربر";
             }
 
-            // The ribbon buttons that ucAddNewUser took away from this user are hidden.
-            try
-            {
-                System.Data.OleDb.OleDbDataAdapter daAccess = new System.Data.OleDb.OleDbDataAdapter("select ComponentName from AccessUser where UserId=?", winLoginUserNamePass.connection);
-                daAccess.SelectCommand.Parameters.AddWithValue("@UserId", Convert.ToInt32(Settings.Default.UserId));
-                System.Data.DataTable dtAccess = new System.Data.DataTable();
-                daAccess.Fill(dtAccess);
-                foreach (System.Data.DataRow row in dtAccess.Rows)
-                {
-                    UIElement button = FindName(row[0].ToString()) as UIElement;
-                    if (button != null)
-                        button.Visibility = Visibility.Collapsed;
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "خطا");
-            }
+            ShowUserAccess();
 
             // Both labels are made visible unconditionally, whatever the line or user type.
             lblGaranti.Visibility = Visibility.Visible;
@@ -205,6 +189,35 @@ namespace SendMessageProject
             {
                 radribbongroupTaxSofal.Visibility = Visibility.Collapsed;
                 radribbongroupSendTakSofal.Visibility = Visibility.Collapsed;
+            }
+        }
+
+        /// <summary>
+        /// Shows every ribbon button, then hides those that ucAddNewUser took away from the
+        /// logged-in user (AccessUser); run at start and by winUserName after a change of user.
+        /// </summary>
+        public void ShowUserAccess()
+        {
+            try
+            {
+                foreach (Telerik.Windows.Controls.RadRibbonTab tab in radribbonviewTop.Items.OfType<Telerik.Windows.Controls.RadRibbonTab>())
+                    foreach (Telerik.Windows.Controls.RadRibbonGroup group in tab.Items.OfType<Telerik.Windows.Controls.RadRibbonGroup>())
+                        foreach (UIElement button in group.Items.OfType<UIElement>())
+                            button.Visibility = Visibility.Visible;
+                System.Data.OleDb.OleDbDataAdapter daAccess = new System.Data.OleDb.OleDbDataAdapter("select ComponentName from AccessUser where UserId=?", winLoginUserNamePass.connection);
+                daAccess.SelectCommand.Parameters.AddWithValue("@UserId", Convert.ToInt32(Settings.Default.UserId));
+                System.Data.DataTable dtAccess = new System.Data.DataTable();
+                daAccess.Fill(dtAccess);
+                foreach (System.Data.DataRow row in dtAccess.Rows)
+                {
+                    UIElement button = FindName(row[0].ToString()) as UIElement;
+                    if (button != null)
+                        button.Visibility = Visibility.Collapsed;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا");
             }
         }
 

@@ -71,6 +71,13 @@ namespace SendMessageProject
                     MessageBox.Show("لطفا مشتریان را انتخاب نمایید");
                     return;
                 }
+                if (!csValidateRegister.ValidateActive())
+                {
+                    MessageBox.Show("کد فعال سازی معتبر نمی باشد", "خطاً");
+                    winRegister frmwinRegister = new winRegister(false);
+                    frmwinRegister.ShowDialog();
+                    return;
+                }
                 winDelayMessage _win = new winDelayMessage(lstSelect);
                 _win.ShowDialog();
             }

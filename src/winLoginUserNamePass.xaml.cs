@@ -135,6 +135,7 @@ namespace SendMessageProject
                     MainWindow.SMSUserName = split[0].ToString().Trim();
                     MainWindow.SMSPassword = split[1].ToString().Trim();
                     MainWindow.SMSLine = split[2].ToString().Trim();
+                    MainWindow.LineMode = 3000;
                 }
                 if (File.Exists(Direct + "\\Data\\Register1000.accdb"))
                 {
@@ -144,6 +145,7 @@ namespace SendMessageProject
                     MainWindow.Sms1000Password = splitBlank[1].ToString().Trim();
                     MainWindow.Sms1000Line = splitBlank[2].ToString().Trim();
                     MainWindow.Sms1000Company = splitBlank[3].ToString().Trim();
+                    MainWindow.LineMode = 1000;
                 }
                 txtUserName.Text = Properties.Settings.Default.UserSave.ToString();
                 txtUserPass.Password = Properties.Settings.Default.PassSave.ToString();
@@ -234,7 +236,7 @@ namespace SendMessageProject
                 string tableName = "[StepCreateM]";
                 if (check_table(tableName))
                     return;
-                string createQuary = "CREATE TABLE " + tableName + " ([id]  int, [StepName] varchar(255))";
+                string createQuary = "CREATE TABLE " + tableName + " ([id]  autoincrement, [StepName] varchar(255))";
                 OleDbConnection cMain = new OleDbConnection(connection);
                 OleDbCommand myCommand = new OleDbCommand();
                 OleDbCommand cmd = new OleDbCommand("Insert into StepCreateM  ([id],[StepName]) values (@i,@fn) ", cMain);

@@ -43,6 +43,7 @@ namespace SendMessageProject
                 {
                     mw.txbUserNameA.Text = Properties.Settings.Default.UserName;
                     mw.txbUserTypeA.Text = Properties.Settings.Default.UserId == "1" ? "مدیر سیستم" : "کاربر";
+                    mw.ShowUserAccess();
                 }
                 MessageBox.Show("کاربر تغییر کرد");
                 this.Close();

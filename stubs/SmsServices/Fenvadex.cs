@@ -1,5 +1,5 @@
 // Stand-in for the fenvadex SOAP web service proxy (SendMessageProject.ir.fenvadex.SMS_Service):
-// sends go to the outbox of SmsFolder; Check_Me stands in for the licence server and always refuses.
+// sends go to the outbox of SmsFolder, a line's owner is read from its owners.txt; Check_Me stands in for the licence server and always refuses.
 namespace SendMessageProject.ir.fenvadex
 {
     public class SMS_Service
@@ -15,10 +15,10 @@ namespace SendMessageProject.ir.fenvadex
             return "-1357";
         }
 
-        // The mobile number of the line's owner: no owner is known here.
+        // The mobile number of the line's owner, "" for a line not listed.
         public string Sms_who_owner_line(string line)
         {
-            return "";
+            return SmsFolder.Owner(line);
         }
     }
 }

@@ -3,6 +3,7 @@
 // or else the "Sms" folder beside the program.
 //   outbox.txt: one accepted message a line, "code~line~to~yyyy-MM-dd HH:mm~text" (send time; line breaks of text as \n).
 //   inbox.txt:  one received message a line, "code~sender~timestamp~text" as the providers answer it.
+//   owners.txt: one registered line a line, "line~mobile of its owner".
 using System;
 using System.Configuration;
 using System.Globalization;
@@ -47,7 +48,7 @@ namespace SendMessageProject.ir
             }
         }
 
-        static string[] Inbox(string path)
+        static string[] NonEmptyLines(string path)
         {
             return File.Exists(path) ? File.ReadAllLines(path, Encoding.UTF8).Where(l => l.Trim() != "").ToArray() : new string[0];
         }
@@ -55,7 +56,15 @@ namespace SendMessageProject.ir
         public static string InboxCount()
         {
             lock (Gate)
-                return Inbox(Path.Combine(Dir, "inbox.txt")).Length.ToString();
+                return NonEmptyLines(Path.Combine(Dir, "inbox.txt")).Length.ToString();
+        }
+
+        // The owner's mobile of a line as owners.txt lists it; "" for a line not listed.
+        public static string Owner(string line)
+        {
+            lock (Gate)
+                return NonEmptyLines(Path.Combine(Dir, "owners.txt")).Select(l => l.Split('~'))
+                    .Where(f => f.Length > 1 && f[0].Trim() == (line ?? "").Trim()).Select(f => f[1].Trim()).FirstOrDefault() ?? "";
         }
 
         // Takes the first waiting message out of the inbox; "" when none waits.
@@ -64,7 +73,7 @@ namespace SendMessageProject.ir
             lock (Gate)
             {
                 string path = Path.Combine(Dir, "inbox.txt");
-                string[] lines = Inbox(path);
+                string[] lines = NonEmptyLines(path);
                 if (lines.Length == 0)
                     return "";
                 File.WriteAllLines(path, lines.Skip(1), Encoding.UTF8);
