@@ -79,13 +79,13 @@ namespace SendMessageProject
                                     // A 10-digit number gets a leading zero, e.g. "9121234567"
                                     // becomes "09121234567". Values already padded during import
                                     // have 11 digits and are stored unchanged.
-                                    com.Parameters.AddWithValue("?", item.tell.Count() == 10 ? "0" + item.tell : item.tell);
                                     com.Parameters.AddWithValue("?", item.mob1.Count() == 10 ? "0" + item.mob1 : item.mob1);
                                     com.Parameters.AddWithValue("?", item.mob2.Count() == 10 ? "0" + item.mob2 : item.mob2);
+                                    com.Parameters.AddWithValue("?", item.tell.Count() == 10 ? "0" + item.tell : item.tell);
                                     com.Parameters.AddWithValue("?", (object)item.fax ?? "");
-                                    // Formatted with the thread's current culture at this moment.
-                                    // A successful import leaves that as PersianCulture.
-                                    com.Parameters.AddWithValue("?", item.birthdate.ToShortDateString());
+                                    // Written in the Gregorian en-US form of the other Contact
+                                    // inserts, whatever culture the thread runs.
+                                    com.Parameters.AddWithValue("?", item.birthdate.ToString("yyyy-MM-dd hh:mm tt", new CultureInfo("en-US")));
                                     com.Parameters.AddWithValue("?", (object)item.postalcode ?? "");
                                     com.Parameters.AddWithValue("?", (object)item.address ?? "");
                                     com.ExecuteNonQuery();

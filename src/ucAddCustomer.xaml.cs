@@ -68,7 +68,7 @@ namespace SendMessageProject
                 cmbAccountType.SelectedValue = customer.AccountTypeId;
                 cmbRegion.SelectedValue = customer.RegionId;
                 cmbStep.SelectedValue = customer.StepCreateId;
-                dtpBirthDate.SelectedDate = customer.birthdate == DateTime.MinValue ? (DateTime?)null : customer.birthdate;
+                dtpBirthDate.SelectedDateTime = customer.birthdate == DateTime.MinValue ? (DateTime?)null : customer.birthdate;
                 txtMob.Text = customer.mob1;
                 txtMob2.Text = customer.mob2;
                 txtMob3.Text = customer.Mob3;
@@ -112,7 +112,7 @@ namespace SendMessageProject
                 cmd.Parameters.AddWithValue("@Mob3", txtMob3.Text);
                 cmd.Parameters.AddWithValue("@Tell", txtTell.Text);
                 cmd.Parameters.AddWithValue("@Fax", txtFax.Text);
-                cmd.Parameters.Add("@BirthDate", OleDbType.Date).Value = (object)dtpBirthDate.SelectedDate ?? DBNull.Value;
+                cmd.Parameters.Add("@BirthDate", OleDbType.Date).Value = (object)dtpBirthDate.SelectedDateTime ?? DBNull.Value;
                 cmd.Parameters.AddWithValue("@PostalCode", txtPostalCode.Text);
                 cmd.Parameters.AddWithValue("@Address", txtAdreess.Text);
                 if (mode == 1 || customer == null)
@@ -127,7 +127,7 @@ namespace SendMessageProject
                     MessageBox.Show("مشتری ثبت شد");
                     txtName.Text = txtMob.Text = txtMob2.Text = txtMob3.Text = txtTell.Text = txtFax.Text = "";
                     txtPostalCode.Text = txtWeb.Text = txtEmail.Text = txtAdreess.Text = "";
-                    dtpBirthDate.SelectedDate = null;
+                    dtpBirthDate.SelectedDateTime = null;
                 }
                 else
                 {

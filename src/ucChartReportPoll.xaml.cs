@@ -129,9 +129,10 @@ namespace SendMessageProject
 
         private string[] AllReciveMessage(List<csReciveMessagePoll> lstRep)
         {
-            // FlagTrueRecive = -1 selects accepted replies, since Access stores Yes as -1. Rows
-            // are appended to the shared dd table on each call.
+            // FlagTrueRecive = -1 selects accepted replies, since Access stores Yes as -1. The
+            // shared dd table is emptied first, so each call counts the replies once.
             db = new OleDbDataAdapter("select * from  ReciveMessagePoll WHERE idPoll=" + Poll.Id + " and FlagTrueRecive=-1", con);
+            dd.Clear();
             db.Fill(dd, "ReciveMessagePoll");
             string[] Row = Poll.AnswerAndQues.Split(';');
             lstRep.Clear();

@@ -373,9 +373,10 @@ namespace SendMessageProject
             {
                 foreach (var itemm in lstEditMessage.ItemsSource as List<csSendMessageWizard>)
                 {
-                    if (itemm.Del == false)
-                        itemm.Del = true;
+                    if (itemm.isSelect == false)
+                        itemm.isSelect = true;
                 }
+                lstEditMessage.RefreshData();
             }
         }
 
@@ -385,9 +386,10 @@ namespace SendMessageProject
             {
                 foreach (var itemm in lstEditMessage.ItemsSource as List<csSendMessageWizard>)
                 {
-                    if (itemm.Del == true)
-                        itemm.Del = false;
+                    if (itemm.isSelect == true)
+                        itemm.isSelect = false;
                 }
+                lstEditMessage.RefreshData();
             }
         }
 

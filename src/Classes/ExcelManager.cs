@@ -42,7 +42,8 @@ namespace SendMessageProject.Classes
                                 var property = item.GetType().GetProperty(binding.Path.Path);
                                 value = property == null ? null : property.GetValue(item, null);
                             }
-                            sheet.Cell(row, col).Value = value == null ? "" : value.ToString();
+                            // Written as text, so numbers such as "0912..." keep their leading zero.
+                            sheet.Cell(row, col).SetValue(value == null ? "" : value.ToString());
                         }
                     }
                     workbook.SaveAs(dialog.FileName);
