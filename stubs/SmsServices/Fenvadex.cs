@@ -1,5 +1,6 @@
 // Stand-in for the fenvadex SOAP web service proxy (SendMessageProject.ir.fenvadex.SMS_Service):
-// sends go to the outbox of SmsFolder, a line's owner is read from its owners.txt; Check_Me stands in for the licence server and always refuses.
+// sends go to the outbox of SmsFolder, a line's owner is read from its owners.txt; Check_Me stands
+// in for the licence server and always refuses.
 namespace SendMessageProject.ir.fenvadex
 {
     public class SMS_Service
