@@ -62,14 +62,15 @@ namespace SendMessageProject.Classes
             try
             {
                 var reval = "";
-                var client = new RestClient("http://rest.payamak-panel.com/api/SendSMS/SendSMS");
+                var client = new RestClient("https://rest.payamak-panel.com/api/SendSMS/SendSMS");
                 if (messageText.ToUpper().Contains("[[["))
                 {
                     var bodyid = messageText.Substring(3, messageText.IndexOf("]]]") - 3);
                     messageText = messageText.Remove(0, messageText.IndexOf("]]]") + 3);
                     reval = string.Format("UserName={0}&PassWord={1}&to={2}&text={3}&bodyid={4}", Uri.EscapeDataString(UserName ?? ""), Uri.EscapeDataString(Password ?? ""), Uri.EscapeDataString(mobSend ?? ""), Uri.EscapeDataString(messageText ?? ""), Uri.EscapeDataString(bodyid ?? ""));
-                    client = new RestClient("http://api.payamak-panel.com/post/send.asmx/SendByBaseNumber2?" + reval);
-                    var request = new RestRequest(Method.GET);
+                    client = new RestClient("https://api.payamak-panel.com/post/send.asmx/SendByBaseNumber2");
+                    var request = new RestRequest(Method.POST);
+                    request.AddParameter("application/x-www-form-urlencoded", reval, ParameterType.RequestBody);
 
                     IRestResponse response = client.Execute(request);
                     
@@ -112,7 +113,7 @@ namespace SendMessageProject.Classes
         {
             try
             {   
-                var client = new RestClient("http://sms-asan.ir");
+                var client = new RestClient("https://sms-asan.ir");
                 var reqest = new RestRequest("api/SMSsendList", Method.POST);
                 reqest.AddParameter("smsNumber", LineNumber);
                 reqest.AddParameter("message", MessageText);
@@ -150,7 +151,7 @@ namespace SendMessageProject.Classes
                 {
                     try
                     {
-                        var client = new RestClient("http://sms-asan.ir");
+                        var client = new RestClient("https://sms-asan.ir");
                         var reqest = new RestRequest("api/SMSsendList", Method.POST);
                         reqest.AddParameter("smsNumber", MainWindow.Sms1000Line);
                         reqest.AddParameter("message", MessageText);

@@ -13,7 +13,7 @@ namespace SendMessageProject.Classes
         {
             get
             {
-                return new DateTime(int.Parse(DateStr.Substring(0, 2)), int.Parse(DateStr.Substring(2, 2)), int.Parse(DateStr.Substring(4, 2)), int.Parse(TimeStr.Substring(0, 2)), int.Parse(TimeStr.Substring(2, 2)), 0);
+                return new DateTime(int.Parse(DateStr.Substring(0, 2)), int.Parse(DateStr.Substring(3, 2)), int.Parse(DateStr.Substring(6, 2)), int.Parse(TimeStr.Substring(0, 2)), int.Parse(TimeStr.Substring(3, 2)), 0);
             }
         }
         public string TimeStr { get; set; }
@@ -24,7 +24,7 @@ namespace SendMessageProject.Classes
         {
             this.CodePeygiri = codepeygiri;
             Mobile = sendernumber;
-            this.DateStr = receiveTime.Date.ToShortDateString().Remove(0, 2);
+            this.DateStr = receiveTime.ToString("yy/MM/dd");
             TimeStr = receiveTime.ToString("HH:mm");
             MessagePsw = msg;
         }
@@ -40,9 +40,9 @@ namespace SendMessageProject.Classes
             Mobile = bb[1] != "" ? "0" + bb[1].Substring(3) : "";
             tm = bb[2] != "" ? bb[2].ToString() : "";
             // The first six timestamp digits become the date, e.g. "140205" gives "14/02/05".
-            DateStr = tm != "" ? Convert.ToInt32(tm.Substring(0, 6)).ToString("##/##/##") : "";
-            // The remaining digits become the time, e.g. "1230" gives "12:30".
-            TimeStr = tm != "" ? Convert.ToInt32(tm.Substring(6)).ToString("##:##") : "";
+            DateStr = tm != "" ? tm.Substring(0, 6).Insert(4, "/").Insert(2, "/") : "";
+            // The remaining digits become the time, e.g. "0930" gives "09:30".
+            TimeStr = tm != "" ? tm.Substring(6).Insert(2, ":") : "";
             MessagePsw = bb[3] != "" ? bb[3] : "";
         }
 

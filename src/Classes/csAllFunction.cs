@@ -198,7 +198,7 @@ a => a.gj.DefaultIfEmpty(),
                 var q = from p in Check(AsanPath).Where(z => z.ATF == 1 && z.Date_sar >= UInt64.Parse(strdate) && z.Date_sar <= UInt64.Parse(endate))
                         join person in Persons(AsanPath) on p.Owner equals person.Code
                         into subgj1
-                        from subgj0 in subgj1.DefaultIfEmpty()
+                        from subgj0 in subgj1
                         join r in Asan.Phm.Get_phm(Properties.Settings.Default["AsanPath"].ToString() + "\\") on subgj0.Code equals r.Code
                         into subgj2
                         from subgj in subgj2.DefaultIfEmpty()
@@ -269,7 +269,7 @@ a => a.gj.DefaultIfEmpty(),
                 var q = from p in Check(AsanPath).Where(z => z.ATF == 2 && z.Date_sar >= UInt64.Parse(strdate) && z.Date_sar <= UInt64.Parse(endate))
                         join person in Persons(AsanPath) on p.Owner equals person.Code
                         into subgj1
-                        from subgj0 in subgj1.DefaultIfEmpty()
+                        from subgj0 in subgj1
                         join r in PHM(AsanPath) on subgj0.Code equals r.Code
                         into subgj2
                         from subgj in subgj2.DefaultIfEmpty()
@@ -322,7 +322,7 @@ a => a.gj.DefaultIfEmpty(),
                 var q = from p in Check(AsanPath).Where(z => z.ATF == 4 && z.Date_sar >= UInt64.Parse(strdate) && z.Date_sar <= UInt64.Parse(endate))
                         join person in Persons(AsanPath) on p.Owner equals person.Code
                         into subgj1
-                        from subgj0 in subgj1.DefaultIfEmpty()
+                        from subgj0 in subgj1
                         join r in PHM(AsanPath) on subgj0.Code equals r.Code
                         into subgj2
                         from subgj in subgj2.DefaultIfEmpty()
@@ -363,7 +363,7 @@ a => a.gj.DefaultIfEmpty(),
                 var q = from p in Check(AsanPath).Where(z => z.ATF == 8 || z.ATF == 7)
                         join person in Persons(AsanPath) on p.Owner equals person.Code
                         into subgj1
-                        from subgj0 in subgj1.DefaultIfEmpty()
+                        from subgj0 in subgj1
                         join r in PHM(AsanPath) on subgj0.Code equals r.Code
                         into subgj2
                         from subgj in subgj2.DefaultIfEmpty()

@@ -86,14 +86,14 @@ namespace SendMessageProject.Classes
                             {
                                 SaveReciveMessagePoll(Message, lstActivePoll.FirstOrDefault(), true);
                                 string CodePayGiri = SendAnswerMessage(lstActivePoll.FirstOrDefault().ConfirmTexture, Message.Mobile);
-                                SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri);
+                                SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri, lstActivePoll.FirstOrDefault().ConfirmTexture);
 
                             }
                             else if (lstActivePoll.FirstOrDefault().SendForFalse == true && checkMessage == false)
                             {
                                 SaveReciveMessagePoll(Message, lstActivePoll.FirstOrDefault(), false);
                                 string CodePayGiri = SendAnswerMessage(lstActivePoll.FirstOrDefault().FalseSmsTexture, Message.Mobile);
-                                SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri);
+                                SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri, lstActivePoll.FirstOrDefault().FalseSmsTexture);
 
                             }
                             else
@@ -109,14 +109,14 @@ namespace SendMessageProject.Classes
                                 {
                                     SaveReciveMessagePoll(Message, lstActivePoll.FirstOrDefault(), true);
                                     string CodePayGiri = SendAnswerMessage(lstActivePoll.FirstOrDefault().ConfirmTexture, Message.Mobile);
-                                    SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri);
+                                    SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri, lstActivePoll.FirstOrDefault().ConfirmTexture);
 
                                 }
                                 else if (lstActivePoll.FirstOrDefault().SendForFalse == true && checkMessage == false)
                                 {
                                     SaveReciveMessagePoll(Message, lstActivePoll.FirstOrDefault(), false);
                                     string CodePayGiri = SendAnswerMessage(lstActivePoll.FirstOrDefault().FalseSmsTexture, Message.Mobile);
-                                    SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri);
+                                    SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri, lstActivePoll.FirstOrDefault().FalseSmsTexture);
 
                                 }
                                 else
@@ -129,7 +129,7 @@ namespace SendMessageProject.Classes
                                 // false and the false text is sent regardless of SendForFalse.
                                 SaveReciveMessagePoll(Message, lstActivePoll.FirstOrDefault(), false);
                                 string CodePayGiri = SendAnswerMessage(lstActivePoll.FirstOrDefault().FalseSmsTexture, Message.Mobile);
-                                SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri);
+                                SaveSendMessagePoll(Message, lstActivePoll, CodePayGiri, lstActivePoll.FirstOrDefault().FalseSmsTexture);
                             }
 
                         }
@@ -205,18 +205,18 @@ namespace SendMessageProject.Classes
 
                             csReplaceMessage CustomerDetail = ExistingThePerson(Message, path);
 
-                            // The receive log is written for the first path on this instance and
-                            // for any later path where a customer was found. A sender found in two
-                            // paths is therefore logged twice. Both conditions read instance
-                            // fields, so they carry over between calls on the same object.
-                            if (isfirst_forSave_receive || !string.IsNullOrEmpty(CustomerDetail.CustomerName) )
+                            // The receive log is written once, for the first path where a
+                            // customer was found; if none is found, the fallback below logs it with
+                            // no sender name. Both conditions read instance fields, so they carry
+                            // over between calls on the same object.
+                            if (isfirst_forSave_receive && !string.IsNullOrEmpty(CustomerDetail.CustomerName) )
                             {
                                 SaveReciveMessage(Message, CustomerDetail);
                                 isfirst_forSave_receive = false;
+                                // Together with SaveReciveMessageSecretaryAdmin, this keeps the
+                                // fallback log below from writing a second row.
+                                flagSaveRecive = true;
                             }
-                            // Together with SaveReciveMessageSecretaryAdmin, this keeps the
-                            // fallback log below from writing a second row.
-                            flagSaveRecive = true;
 
                             // A non-null name means ExistingThePerson filled in a record for this
                             // path.
@@ -280,7 +280,7 @@ namespace SendMessageProject.Classes
 
                     }
                     // Logs the message with no sender name when nothing else logged it, for
-                    // example when no Asan path is configured.
+                    // example when no Asan path is configured or no path knows the sender.
                     if (!flagSaveRecive)
                     {
                         SaveReciveMessage(Message, new csReplaceMessage());
@@ -339,7 +339,7 @@ namespace SendMessageProject.Classes
 
         #region -->  ذخیره پیامهای ارسالی و دریافتی نظر سنجی
 
-        void SaveSendMessagePoll(msgSMS Message, List<csReportPoll> lstActivePoll, string CodePayGiri)
+        void SaveSendMessagePoll(msgSMS Message, List<csReportPoll> lstActivePoll, string CodePayGiri, string MessageText)
         {
             // The log rows are built under en-US so "yyyy-MM-dd hh:mm tt" gives a Gregorian date,
             // a 12-hour clock and an AM/PM marker. PersianCulture is set back afterwards.
@@ -354,14 +354,14 @@ namespace SendMessageProject.Classes
             // Access stores true as -1. Only the default "sent" text from StateSendMessage sets
             // Flag.
             cmdd.Parameters.AddWithValue("@Flag", (State == "پیام ارسال شد" ? -1 : 0));
-            cmdd.Parameters.AddWithValue("@MessageText", (object)lstActivePoll.FirstOrDefault().ConfirmTexture ?? "");
+            cmdd.Parameters.AddWithValue("@MessageText", (object)MessageText ?? "");
             cmdd.Parameters.AddWithValue("@idPoll", lstActivePoll.FirstOrDefault().Id);
             cmdd.Parameters.AddWithValue("@SendNumber", (object)Message.Mobile ?? "");
             cmdd.Parameters.AddWithValue("@CodePayGiri", (object)CodePayGiri ?? "");
             cmdd.Parameters.AddWithValue("@DateSend", DateTime.Now.ToString("yyyy-MM-dd hh:mm tt"));
             con2.Open();
-            cmdd.ExecuteNonQuery();
-            con2.Close();
+            try { cmdd.ExecuteNonQuery(); }
+            finally { con2.Close(); }
             Thread.CurrentThread.CurrentCulture = new PersianCulture();
             Thread.CurrentThread.CurrentUICulture = new PersianCulture();
         }
@@ -383,8 +383,8 @@ namespace SendMessageProject.Classes
             cmdd.Parameters.AddWithValue("@FlagTrueRecive", (FlagTrue == true ? -1 : 0));
             cmdd.Parameters.AddWithValue("@DateRecive", DateTime.Now.ToString("yyyy-MM-dd hh:mm tt"));
             con2.Open();
-            cmdd.ExecuteNonQuery();
-            con2.Close();
+            try { cmdd.ExecuteNonQuery(); }
+            finally { con2.Close(); }
             Thread.CurrentThread.CurrentCulture = new PersianCulture();
             Thread.CurrentThread.CurrentUICulture = new PersianCulture();
         }

@@ -81,7 +81,7 @@ namespace SendMessageProject.Classes
                 // collected twice gives two rows. A code with no Phm row gets empty mobile, second
                 // phone, birth date and postal code.
                 cs = (from cods in cod join p in Persons.GetPersons(Address + "\\") on cods equals p.Code into gj from subgj in gj.DefaultIfEmpty()
-                                join ph in Phm.Get_phm(Address + "\\") on subgj.Code equals ph.Code into gj0 from subgj0 in gj0.DefaultIfEmpty()
+                                join ph in Phm.Get_phm(Address + "\\") on subgj?.Code equals (long?)ph.Code into gj0 from subgj0 in gj0.DefaultIfEmpty()
                                 select new csReplaceMessage()
                                 {
                                     CustomerName = subgj == null ? "" : subgj.Name,

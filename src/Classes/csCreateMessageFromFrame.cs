@@ -14,7 +14,7 @@ namespace SendMessageProject.Classes
             try
             {
                // Decimal parsing and the [Date] and [Hour] text below use this culture. It is set
-               // back to en-US before the normal return.
+               // back to en-US before either return.
                System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new PersianCulture();
                 Char c1 =
@@ -165,10 +165,10 @@ namespace SendMessageProject.Classes
                 // "", gives the in-stock text.
                 Message = Message.Replace("[ExistProduct]", item.ProductCount == null ? "کالا در انبار وجود ندارد" : item.ProductCount == "0" ? "کالا در انبار وجود ندارد" : "کالا در انبار موجود است");
                 Message = Message.Replace("[PersonCode]", item.Code ?? "");
-                // A null Mobile, Tell or Tell2 throws here and ends in the catch. Only digits are
+                // A null Mobile, Tell or Tell2 counts as empty. Only digits are
                 // kept, so "0912-345 67" gives "091234567". Char.IsDigit also accepts non-Latin
                 // decimal digits. A value with no digits leaves the field null.
-                if (item.Mobile.ToString().Trim() != "")
+                if ((item.Mobile ?? "").Trim() != "")
                 {
                     for (int i = 0; i < item.Mobile.ToString().Length; i++)
                     {
@@ -178,7 +178,7 @@ namespace SendMessageProject.Classes
                 }
                 else
                     csrm.Mobaile1 = "";
-                if (item.Tell.ToString().Trim() != "")
+                if ((item.Tell ?? "").Trim() != "")
                 {
                     for (int i = 0; i < item.Tell.ToString().Length; i++)
                     {
@@ -188,7 +188,7 @@ namespace SendMessageProject.Classes
                 }
                 else
                     csrm.Mobile2 = "";
-                if (item.Tell2.ToString().Trim() != "")
+                if ((item.Tell2 ?? "").Trim() != "")
                 {
                     for (int i = 0; i < item.Tell2.ToString().Length; i++)
                     {
@@ -207,6 +207,8 @@ namespace SendMessageProject.Classes
             {
                 
                 System.Windows.Forms.MessageBox.Show(ss.Message);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
                 ReadyMessage csrm = new ReadyMessage();
                 csrm.Message = "خطا";
                 return csrm;

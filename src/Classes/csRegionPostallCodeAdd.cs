@@ -77,7 +77,7 @@ namespace SendMessageProject.Classes
                 li.Add(new csRegionPostallCodeAdd("1119", "امام خمینی سر چشمه", "3059"));
                 li.Add(new csRegionPostallCodeAdd("1131", "میدان فردوسی جنوب", "3321"));
                 li.Add(new csRegionPostallCodeAdd("1133", "چهار راه ولی عصر - خیابان راضی", "3104"));
-                li.Add(new csRegionPostallCodeAdd("2758", "پل حافظ شمال", "2758"));
+                li.Add(new csRegionPostallCodeAdd("1134", "پل حافظ شمال", "2758"));
                 li.Add(new csRegionPostallCodeAdd("1135", "جمهوری - سی تیر", "4165"));
                 li.Add(new csRegionPostallCodeAdd("1136", "فردوسی - فروغی", "4067"));
                 li.Add(new csRegionPostallCodeAdd("1137", "امام خمینی", "3779"));

@@ -18,6 +18,25 @@ namespace SendMessageProject.Tests
         }
 
         [Fact]
+        public void DateAndTimeAreKeptAsTwoDigitFieldsWhateverTheCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var msg = new msgSMS("7", "09121234567", new System.DateTime(2023, 4, 25, 9, 5, 0), "x");
+
+                Assert.Equal("23/04/25", msg.DateStr);
+                Assert.Equal(new System.DateTime(23, 4, 25, 9, 5, 0), msg.dt);
+                Assert.Equal(new System.DateTime(14, 2, 5, 12, 30, 0), new msgSMS("8842~+989121234567~1402051230~x").dt);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void MessageWithFewerThanFourFieldsIsRefused()
         {
             Assert.ThrowsAny<System.IndexOutOfRangeException>(() => new msgSMS("8842~+989121234567~1402051230"));

@@ -32,6 +32,13 @@ namespace SendMessageProject.Tests
             Assert.Equal("09121234567", ready.Mobaile1);
             Assert.Equal("", ready.Mobile2);
             Assert.Equal("0218877", ready.Tellephone);
+
+            var noPhones = Customer("0");
+            noPhones.Tell = null;
+            noPhones.Tell2 = null;
+            var filled = csCreateMessageFromFrame.PreparingMessage("[Name]", noPhones);
+            Assert.Equal("علی", filled.Message);
+            Assert.Equal("", filled.Mobile2);
         }
 
         [Fact]
