@@ -46,8 +46,8 @@ namespace SendMessageProject
                 {
                     Message = txtNewMessage.Text;
                     int resualt = 0;
-                    // The en-US culture is set for the range build below and restored to culture
-                    // 1065 further down.
+                    // The en-US culture is set for the range build below and restored to
+                    // PersianCulture in finally.
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
                     string Register = System.IO.File.ReadAllText(winLoginUserNamePass.Direct + @"\Data\Register.accdb");
@@ -90,8 +90,6 @@ namespace SendMessageProject
                         winRegister RegisterWindow = new winRegister(false);
                         RegisterWindow.ShowDialog();
                     }
-                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(1065);
-                    System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(1065);
                 }
                 else
                 {
@@ -109,6 +107,8 @@ namespace SendMessageProject
             finally
             {
                 winLoading.Close();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new PersianCulture();
             }
 
         }

@@ -95,12 +95,13 @@ namespace SendMessageProject
                 if (AsanGroupNameM != "")
                 {
                     string AsanPath = SelectPathAsan(AsanGroupNameM);
-                    // When the group name has no stored path the method returns here, so the send
-                    // toolbar below is not refreshed, even if earlier branches already added
-                    // entries.
-                    if (AsanPath == null) return;
-                    List<csReplaceMessage> Lcmd = csAsanGroupReadLoad.GetAsanGroupPerson(AsanGroupNameM, AsanPath);
-                    Create_FrameMessage(Lcmd, MessageList);
+                    // When the group name has no stored path no Asan entries are added, and the send
+                    // toolbar below is still refreshed for entries earlier branches added.
+                    if (AsanPath != null)
+                    {
+                        List<csReplaceMessage> Lcmd = csAsanGroupReadLoad.GetAsanGroupPerson(AsanGroupNameM, AsanPath);
+                        Create_FrameMessage(Lcmd, MessageList);
+                    }
                 }
                 foreach (var item in Dockt.Children)// این حلقه به منظور بارگذاری میدیا مربوط به نوار ابزار است
                 {
@@ -307,17 +308,15 @@ namespace SendMessageProject
                     {
                         Mobaile1 = "";
                     }
-                    // Same 11-digit rule for Tell, except that the pattern test runs on the
-                    // trimmed value while the length check and the copied characters come from
-                    // Tell as stored.
+                    // Same 11-digit rule for Tell, applied to the trimmed value.
                     if (System.Text.RegularExpressions.Regex.IsMatch(item.Tell.Trim().ToLower(), @"^\d+$"))  //این شرط بدین منظور است که در تلفن اعداد به صورت صحیح درج شده باشد
                     {
                         Mobile2 = "";
-                        if (!(item.Tell.Length < 11))
+                        if (!(item.Tell.Trim().Length < 11))
                         {
                             for (int l = 0; l < 11; l++)
-                                if (Char.IsDigit(item.Tell.ToString()[l]))
-                                    Mobile2 = Mobile2 + item.Tell.ToString()[l];
+                                if (Char.IsDigit(item.Tell.Trim()[l]))
+                                    Mobile2 = Mobile2 + item.Tell.Trim()[l];
                         }
                     }
                     else

@@ -162,19 +162,21 @@ namespace SendMessageProject
                 OleDbCommand cmd = new OleDbCommand("UPDATE [MessageFrame] SET Title=?,Message=?,DateSet=? where id=?", con);
                 cmd.Parameters.AddWithValue("@Title", txtTitleEdit.Text);
                 cmd.Parameters.AddWithValue("@Message", txtNewMessage.Text);
-                cmd.Parameters.AddWithValue("@DateSet", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm"));
+                cmd.Parameters.AddWithValue("@DateSet", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm tt"));
                 cmd.Parameters.AddWithValue("@id", lstEditMessage.id);
                 cmd.ExecuteNonQuery();
                 MessageBox.Show("تغییرات اعمال شد");
                 con.Close();
-                Thread.CurrentThread.CurrentCulture = new CultureInfo(1065);
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo(1065);
+                Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
             }
             catch (Exception ex)
             {
                 // Closing here lets the next click open the shared connection again; Close on an
                 // already closed connection does nothing.
                 con.Close();
+                Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
                 MessageBox.Show("خطای شماره 101001019" + ex.ToString(), "خطا");
             }
         }

@@ -78,7 +78,7 @@ namespace SendMessageProject
         {
             try
             {
-                SaveNewFrameMethod();
+                if (!SaveNewFrameMethod()) return;
                 txtNewMessage.Text = "";
                 // Restoring the prompt raises TextChanged, which disables Save until new text is
                 // entered.
@@ -90,7 +90,7 @@ namespace SendMessageProject
                 MessageBox.Show("خطای شماره 101001004" + ex, "خطا");
             }
         }
-        private void SaveNewFrameMethod()
+        private bool SaveNewFrameMethod()
         {
             try
             {
@@ -111,11 +111,13 @@ namespace SendMessageProject
                 com.ExecuteNonQuery();
                 MessageBox.Show("پیام ثبت شد");
                 con.Close();
+                return true;
             }
             catch (Exception es)
             {
                 con.Close();
                 MessageBox.Show(es.Message, "خطا");
+                return false;
             }
         }
 

@@ -83,8 +83,7 @@ namespace SendMessageProject
         }
 
         /// <summary>
-        /// Any failure closes the connection and returns an empty list. The caller then finds no
-        /// group names.
+        /// Any failure closes the connection and is passed on to the caller, which shows it.
         /// </summary>
         private List<csGroup> GetGroupPhoneContact()
         {
@@ -111,7 +110,7 @@ namespace SendMessageProject
             catch (Exception)
             {
                 con.Close();
-                return new List<csGroup>();
+                throw;
             }
         }
 

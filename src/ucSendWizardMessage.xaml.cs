@@ -670,22 +670,26 @@ namespace SendMessageProject
         }
 
         /// <summary>
-        /// Needs a selected row.
+        /// Does nothing without a selected row.
         /// </summary>
         private void chkCon_Checked_1(object sender, RoutedEventArgs e)
         {
-            (lstWizardMessage.SelectedItem as csWizardMessage).Active = true;
+            if (lstWizardMessage.SelectedItem != null)
+                (lstWizardMessage.SelectedItem as csWizardMessage).Active = true;
             lstWizardMessage.Items.Refresh();
         }
 
         private void chkCon_Unchecked_1(object sender, RoutedEventArgs e)
         {
-            (lstWizardMessage.SelectedItem as csWizardMessage).Active = false;
+            if (lstWizardMessage.SelectedItem != null)
+                (lstWizardMessage.SelectedItem as csWizardMessage).Active = false;
             lstWizardMessage.Items.Refresh();
         }
 
         private void Report_Click_1(object sender, RoutedEventArgs e)
         {
+            if (lstWizardMessage.SelectedIndex == -1)
+                return;
             string mob = "", codeId = "";
             // The number for the history lookup is the first non-empty of Mob, Tell and Mob2, in
             // that order.

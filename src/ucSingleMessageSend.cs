@@ -117,12 +117,12 @@ namespace SendMessageProject
             try
             {
                 // The first branch is manual entry, where all number radios are collapsed. The
-                // second accepts any radio whose content is all digits, visible or not.
-                if (txtTitle.Text != "ارسال به شماره" && txtNewMessage.Text != "" && rdbMob1.Visibility == Visibility.Collapsed && rdbMob2.Visibility == Visibility.Collapsed && rdbTell.Visibility == Visibility.Collapsed && txtTitle.Text != "" && System.Text.RegularExpressions.Regex.IsMatch(txtTitle.Text, "^\\d+$"))
+                // second accepts a visible radio whose content is all digits.
+                if (flag && txtTitle.Text != "ارسال به شماره" && txtNewMessage.Text != "" && rdbMob1.Visibility == Visibility.Collapsed && rdbMob2.Visibility == Visibility.Collapsed && rdbTell.Visibility == Visibility.Collapsed && txtTitle.Text != "" && System.Text.RegularExpressions.Regex.IsMatch(txtTitle.Text, "^\\d+$"))
                 {
                     btnSend.IsEnabled = true;
                 }
-                else if ((System.Text.RegularExpressions.Regex.IsMatch(rdbTell.Content.ToString(), "^\\d+$") || System.Text.RegularExpressions.Regex.IsMatch(rdbMob1.Content.ToString(), "^\\d+$") || System.Text.RegularExpressions.Regex.IsMatch(rdbMob2.Content.ToString(), "^\\d+$")) && txtNewMessage.Text != "")
+                else if ((rdbTell.Visibility == Visibility.Visible && System.Text.RegularExpressions.Regex.IsMatch(rdbTell.Content.ToString(), "^\\d+$") || rdbMob1.Visibility == Visibility.Visible && System.Text.RegularExpressions.Regex.IsMatch(rdbMob1.Content.ToString(), "^\\d+$") || rdbMob2.Visibility == Visibility.Visible && System.Text.RegularExpressions.Regex.IsMatch(rdbMob2.Content.ToString(), "^\\d+$")) && txtNewMessage.Text != "")
                 {
                     btnSend.IsEnabled = true;
                 }
