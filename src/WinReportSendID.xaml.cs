@@ -26,7 +26,7 @@ namespace SendMessageProject
         }
 
         /// <summary>
-        /// The name label comes from the first entry of report.
+        /// The name label comes from the first entry of report, and stays empty when report is empty.
         /// </summary>
         public winReportSendID(List<csReportSendID> report, string code, string mob)
         {
@@ -60,7 +60,7 @@ namespace SendMessageProject
             {
                 lblCode.Text = _code;
                 lblMob.Text = _mob;
-                lblName.Text = _report.FirstOrDefault().Name;
+                lblName.Text = _report.FirstOrDefault()?.Name;
             }
             else
             {

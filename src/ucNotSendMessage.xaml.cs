@@ -39,9 +39,9 @@ namespace SendMessageProject
             winLoad winLoading = new winLoad();
             try
             {
-            // Checked rows are taken from all of SendList, not from the filtered view, so a
-            // checked row hidden by the current search is deleted too.
-            List<csSendMessageWizard> Del = SendList.Where(p => p.Del == true).ToList();
+            // Checked rows are taken from the filtered view, so a row hidden by the current
+            // search is kept.
+            List<csSendMessageWizard> Del = lstEditMessage.ItemsSource.Cast<csSendMessageWizard>().Where(p => p.Del == true).ToList();
             if (Del.Count > 0)
             {
                 if (System.Windows.MessageBox.Show("آیا مایل به حذف پیام ها هستید", "", MessageBoxButton.YesNo, MessageBoxImage.Question)== MessageBoxResult.Yes)
@@ -134,8 +134,8 @@ namespace SendMessageProject
                 winLoading.Show();
             };
             winLoading.Show();
-            // Row dates are converted under en-US. The Persian culture is put back only at the end
-            // of the path without an exception.
+            // Row dates are converted under en-US. The Persian culture is put back in finally, also
+            // after an exception.
             System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
 
@@ -200,8 +200,6 @@ namespace SendMessageProject
                 // shown row. If it was already checked, no event fires.
                 chkCheck.IsChecked = true;
             }
-            System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new PersianCulture();
 
           
 
@@ -212,6 +210,8 @@ namespace SendMessageProject
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new PersianCulture();
                 winLoading.Close();
             }
         }
@@ -286,6 +286,8 @@ namespace SendMessageProject
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new PersianCulture();
                 winLoading.Close();
             }
         }
@@ -482,8 +484,9 @@ namespace SendMessageProject
                 winLoading.Close();
                 System.Windows.MessageBox.Show("لطفا پیام ها را انتخاب نمایید");
             }
-            // Reloads the latest 100 and reapplies the search, whichever size button is checked.
-            lstEditMessage_Loaded_1(null,null);
+            // Reloads as many rows as the checked size button asks for and reapplies the search.
+            if (topall.IsChecked.Value) AllMessage(); else LoadMessage(toptree.IsChecked.Value ? 300 : topFive.IsChecked.Value ? 500 : topOneH.IsChecked.Value ? 1000 : 100);
+            Search();
             }
             catch (Exception ex)
             {

@@ -46,11 +46,11 @@ namespace SendMessageProject
 
         private void btnPrevius_Click_1(object sender, RoutedEventArgs e)
         {
-            // The date is checked before it is parsed below. The later HasValue test repeats this
-            // check, so its else branch is only reached if this one is removed.
-            if (dtpStartDateSet.SelectedDateTime.HasValue==false)
+            // The date and the time are checked before they are parsed below. The later HasValue
+            // test repeats the date check, so its else branch is only reached if this one is removed.
+            if (dtpStartDateSet.SelectedDateTime.HasValue==false || tmpExpire.Value.HasValue==false)
             {
-                winForm.MessageBox.Show("تاریخ را انتخاب کنید");
+                winForm.MessageBox.Show("تاریخ و ساعت را انتخاب کنید");
                 return;
             }
 
@@ -59,9 +59,9 @@ namespace SendMessageProject
             foreach (csAnswerPoll PollAnswer in lstAllMessage.ItemsSource)
             {
                 // Each answer pair is stored as "code,option;". For example, codes 1 "Yes" and 2
-                // "No" give "1,Yes;2,No;". Option text must not contain ',' or ';', because
-                // UserControl_Loaded_1 splits on them.
-                answer += PollAnswer.AnswerRecive + "," + PollAnswer.Sinary + ";";
+                // "No" give "1,Yes;2,No;". A ',' or ';' in the option text is stored as the Persian
+                // '،' or '؛', because UserControl_Loaded_1 splits on them.
+                answer += PollAnswer.AnswerRecive + "," + PollAnswer.Sinary.Replace(',', '،').Replace(';', '؛') + ";";
 
             }
             // The rest of the screen runs under PersianCulture. Switching to en-US makes
@@ -84,9 +84,9 @@ namespace SendMessageProject
                     if (chkActive.IsChecked.Value)
                     {
                         DataRowCollection users = RepeatRow();
-                        // While editing, the limit is above one rather than above zero, so one
-                        // active unexpired row is tolerated without a clash.
-                        if (users.Count > 1)
+                        // While editing, the poll's own row is no clash, but any other active
+                        // unexpired poll is.
+                        if (users.Cast<DataRow>().Any(r => Convert.ToInt32(r["id"]) != list.Id))
                         {
                             MessageBox.Show("در این تاریخ نظر سنجی دارید");
                         }
@@ -175,11 +175,11 @@ namespace SendMessageProject
             // Both literals are built from DateTime.Now, not from user input.
             if (con.ConnectionString.StartsWith("Provider=Microsoft.Jet.OLEDB.4.0"))
             {
-                db = new OleDbDataAdapter(String.Format("select * from  Poll WHERE active=1 and ExpireDate>#{0}#", DateTime.Now.ToString("yyyy-MM-dd HH:mm")), con);
+                db = new OleDbDataAdapter(String.Format("select * from  Poll WHERE active<>0 and ExpireDate>#{0}#", DateTime.Now.ToString("yyyy-MM-dd HH:mm")), con);
             }
             else
             {
-                db = new OleDbDataAdapter(String.Format("select * from  Poll WHERE active=1 and ExpireDate>'{0}'", DateTime.Now.ToString("yyyy-MM-dd HH:mm")), con);
+                db = new OleDbDataAdapter(String.Format("select * from  Poll WHERE active<>0 and ExpireDate>'{0}'", DateTime.Now.ToString("yyyy-MM-dd HH:mm")), con);
             }
 
             // dd is shared across calls. Without Clear, Fill would append to rows from an earlier

@@ -112,7 +112,7 @@ namespace SendMessageProject
         /// <summary>
         /// The reply to the "1" call is read as a number, and messages are fetched with "2" and
         /// answered while it stays above zero. The count is queried again after each answer. Any
-        /// failure, including a reply that is not a number, ends the fetch silently.
+        /// failure, including a reply that is not a number, ends the fetch and is shown.
         /// </summary>
         private void Get3000()
         {
@@ -133,8 +133,9 @@ namespace SendMessageProject
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "خطا");
             }
         }
         /// <summary>

@@ -60,9 +60,9 @@ namespace SendMessageProject
             {
               
 
-                // SendList is the full loaded list, so rows hidden by the search filter are
-                // deleted too if they are still selected.
-                List<csSendMessageWizard> lst = SendList.Where(p => p.isSelect == true).ToList();
+                // Selected rows are taken from the grid's current source, so rows hidden by the
+                // search filter are kept.
+                List<csSendMessageWizard> lst = (lstEditMessage.ItemsSource as List<csSendMessageWizard>).Where(p => p.isSelect == true).ToList();
 
                 if (lst.Count > 0)
                 {
@@ -232,7 +232,7 @@ namespace SendMessageProject
 
                 winLoading.Show();
 
-                // Rows are converted under en-US and the Persian culture is put back afterwards.
+                // Rows are converted under en-US and the Persian culture is put back in finally.
                 // Convert.ToDateTime and Convert.ToBoolean read values using the current thread
                 // culture.
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
@@ -272,9 +272,6 @@ namespace SendMessageProject
                 // that was applied.
                 lstEditMessage.ItemsSource = SendList;
 
-                System.Threading.Thread.CurrentThread.CurrentCulture = new SendMessageProject.Classes.PersianCulture();
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new SendMessageProject.Classes.PersianCulture();
-
             }
 
             catch (Exception ex)
@@ -283,6 +280,8 @@ namespace SendMessageProject
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new SendMessageProject.Classes.PersianCulture();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new SendMessageProject.Classes.PersianCulture();
                 winLoading.Close();
             }
         }
@@ -350,8 +349,6 @@ namespace SendMessageProject
                 lstEditMessage.ItemsSource = null;
                 lstEditMessage.ItemsSource = SendList;
 
-                System.Threading.Thread.CurrentThread.CurrentCulture = new SendMessageProject.Classes.PersianCulture();
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new SendMessageProject.Classes.PersianCulture();
             }
 
             catch (Exception ex)
@@ -360,6 +357,8 @@ namespace SendMessageProject
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new SendMessageProject.Classes.PersianCulture();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new SendMessageProject.Classes.PersianCulture();
                 winLoading.Close();
             }
         }
@@ -443,8 +442,8 @@ namespace SendMessageProject
         private void btnResend_Click(object sender, RoutedEventArgs e)
         {
             // The selection is read from the grid's current source, not from SendList. While a
-            // search filter is active, only selected rows that match the filter are resent.
-            // Delete, by contrast, uses every selected row in SendList.
+            // search filter is active, only selected rows that match the filter are resent, as
+            // with delete.
             List<csSendMessageWizard> list = (lstEditMessage.ItemsSource as List<csSendMessageWizard>);
             List<csWizardMessage> lstSelect = list.Where(l => l.isSelect).Select(l => new csWizardMessage()
             {

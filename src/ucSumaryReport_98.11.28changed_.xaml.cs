@@ -85,8 +85,10 @@ namespace SendMessageProject
         private void Sumary()
         {
 
-            // Ignores the date pickers and counts every row. It runs once, when the control loads.
+            // Ignores the date pickers and counts every row. It runs each time the control loads,
+            // so the rows of an earlier load are cleared first.
             db = new OleDbDataAdapter("select * from  AllMesageSend WHERE Resault=1 ", con);
+            dd.Clear();
             db.Fill(dd, "AllMesageSend");
             // The whole row set is loaded just to count it. The number shown is the row count of
             // the table.
