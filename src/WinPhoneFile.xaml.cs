@@ -161,7 +161,7 @@ namespace SendMessageProject
 
         private void cmbGroupName_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
         {
-            // Saving needs both a group and a loaded file.
+            // Saving needs both a group and a loaded file. A file load calls this too.
             if (cmbGroupName.SelectedIndex != -1 && lstWizardMessage.ItemsSource != null)
             {
                 btnAdd.IsEnabled = true;
@@ -204,8 +204,8 @@ namespace SendMessageProject
                 winLoading.Loaded += (a, c) => { winLoading.Show(); };
                 winLoading.Show();
                 // Parsing runs under en-US, so the DateTime built from the file's day, month and
-                // year uses the Gregorian calendar. Once the grid is filled, the culture is set
-                // back to PersianCulture.
+                // year uses the Gregorian calendar. The finally block sets the culture back to
+                // PersianCulture, also when the dialog is cancelled or a line fails.
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
                 OpenFileDialog OpenF = new OpenFileDialog();
@@ -281,15 +281,19 @@ namespace SendMessageProject
                     // Each import replaces the previous rows rather than appending to them.
                     lstWizardMessage.ItemsSource = null;
                     lstWizardMessage.ItemsSource = lstCont;
-                    Thread.CurrentThread.CurrentCulture = new PersianCulture();
-                    Thread.CurrentThread.CurrentUICulture = new PersianCulture();
+                    cmbGroupName_SelectionChanged_1(null, null);
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show("خطای شماره 101079" + ex, "خطا");
             }
-            finally { winLoading.Close(); }
+            finally
+            {
+                winLoading.Close();
+                Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
+            }
         }
 
         private void btnCancel_Click_1(object sender, RoutedEventArgs e)

@@ -288,6 +288,8 @@ namespace SendMessageProject
                         }
                     }
                 }
+                else
+                    (sender as RadTreeViewItem).IsLoadOnDemandEnabled = false;
             }
             catch (Exception ex)
             {
@@ -533,7 +535,7 @@ namespace SendMessageProject
                     // Otherwise, a new group is created only if the name is not already listed.
                     if (FlagEdit)
                     {
-                        if ((object)txtGroupName.Text == lsbGroupAsan.SelectedItem)
+                        if (txtGroupName.Text == (string)lsbGroupAsan.SelectedItem)
                         {
                             EditSave();
                         }
@@ -541,7 +543,7 @@ namespace SendMessageProject
                         {
                             EditSave();
                         }
-                        else if ((txtGroupName != lsbGroupAsan.SelectedItem) & flag == true)
+                        else if ((txtGroupName.Text != (string)lsbGroupAsan.SelectedItem) & flag == true)
                         {
                             winLoading.Close();
                             MessageBox.Show("نام نمی تواند تکراری باشد");
@@ -904,7 +906,7 @@ namespace SendMessageProject
                 // This method is also called with null arguments to refresh the list after save,
                 // edit and delete. Clearing first stops names from repeating.
                 lsbGroupAsan.Items.Clear();
-                string[] GroupName = System.IO.Directory.GetFiles(winLoginUserNamePass.Direct + @"\Data");
+                string[] GroupName = System.IO.Directory.GetFiles(winLoginUserNamePass.Direct + @"\Data", "*.accdb");
 
                 string RunFile = winLoginUserNamePass.Direct + @"\Data\MessageInformation.accdb";
                 string RgFile = winLoginUserNamePass.Direct + @"\Data\Register.accdb";
@@ -916,10 +918,10 @@ namespace SendMessageProject
                     // are kept out of the list.
                     if (f != RunFile && f != RgFile && f != SubField && f != Statics)
                     {
-                        // This extracts the file name between "Data\" and ".accdb". For example,
+                        // This extracts the file name between the last "Data\" and ".accdb". For example,
                         // "...\Data\Customers.accdb" gives ind at "Data\", skips its 5 characters,
                         // and takes indof - ind - 5 characters, which yields "Customers".
-                        int ind = f.IndexOf("Data\\");
+                        int ind = f.LastIndexOf("Data\\");
                         int indof = f.IndexOf(".accdb");
                         int LenIndOF = indof - ind;
                         string gr = f.Substring(ind + 5, LenIndOF - 5);

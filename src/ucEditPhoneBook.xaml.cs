@@ -199,7 +199,7 @@ namespace SendMessageProject
                 {
                     if (MessageBox.Show("آیا میخواهید فرد مورد نظر را حذف نمایید", "", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
                     {
-                        OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
+                        con = new OleDbConnection(winLoginUserNamePass.connection);
                         OleDbCommand cmd = new OleDbCommand("delete from Contact where id=?", con);
                         cmd.Parameters.AddWithValue("@id", (lstReport.SelectedItem as csContact).id);
                         con.Open();

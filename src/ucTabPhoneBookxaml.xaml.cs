@@ -287,7 +287,7 @@ namespace SendMessageProject
                 cmd.ExecuteNonQuery();
                 MessageBox.Show("تغییرات اعمال شد");
                 con.Close();
-                // The Persian culture is put back only after a successful update.
+                // The Persian culture is put back after the update, and in the catch on failure.
                 Thread.CurrentThread.CurrentCulture = new PersianCulture();
                 Thread.CurrentThread.CurrentUICulture = new PersianCulture();
             }
@@ -296,6 +296,8 @@ namespace SendMessageProject
                 // Close is called even if Open was never reached. Closing a closed OleDbConnection
                 // does nothing.
                 con.Close();
+                Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
                 MessageBox.Show("خطای شماره 101003023" + er, "خطا");
             }
         }

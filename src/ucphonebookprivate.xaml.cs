@@ -240,7 +240,8 @@ namespace SendMessageProject
         {
             try
             {
-                SavePhoneBookPrivateMethod();
+                if (!SavePhoneBookPrivateMethod())
+                    return;
                 txtName.Text = "";
                 // Checking the male button again rebuilds the full name with the male prefix.
                 rdbMale.IsChecked = true;
@@ -282,12 +283,13 @@ namespace SendMessageProject
         /// <summary>
         /// متدی برای ثبت دفترچه تلفن به صورت اختصاصی
         /// </summary>
-        private void SavePhoneBookPrivateMethod()
+        private bool SavePhoneBookPrivateMethod()
         {
             try
             {
                 // Under en-US the date strings below come out Gregorian, with Latin digits and an
-                // AM/PM marker. The culture is set back to PersianCulture after the insert.
+                // AM/PM marker. The culture is set back to PersianCulture after the insert, also
+                // when it fails.
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
 
@@ -301,7 +303,7 @@ namespace SendMessageProject
                     dss = dtpDateSet.SelectedDateTime.Value.ToString("yyyy-MM-dd hh:mm tt");
                 }
 
-                OleDbConnection con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
+                con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
                 OleDbCommand cmd = new OleDbCommand(
                     "Insert into Contact  (GroupId,FullName,Mahiat,WebSite,Email,Mob1,Mob2,Tell,Fax,BirthDate,PostalCode,Address) values (?,?,?,?,?,?,?,?,?,?,?,?) ", con);
                 // Mahiat is 0 for man, 1 for woman and 2 for company, and 3 if no radio button is
@@ -318,12 +320,15 @@ namespace SendMessageProject
 
                 Thread.CurrentThread.CurrentCulture = new Classes.PersianCulture();
                 Thread.CurrentThread.CurrentUICulture = new Classes.PersianCulture();
+                return true;
             }
             catch (Exception ex)
             {
                 con.Close();
+                Thread.CurrentThread.CurrentCulture = new Classes.PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new Classes.PersianCulture();
                 MessageBox.Show(ex.Message, "خطا");
-
+                return false;
             }
         }
 
@@ -506,6 +511,7 @@ namespace SendMessageProject
         /// <param name="e"></param>
         private void btnEnterOldSms_Click_1(object sender, RoutedEventArgs e)
         {
+            OleDbConnection contel = new OleDbConnection(), cons = new OleDbConnection();
             try
             {
                 winforms.FolderBrowserDialog file = new winforms.FolderBrowserDialog();
@@ -519,8 +525,8 @@ namespace SendMessageProject
                     // The old installation's contacts and groups are read from ReceiveSMS.mdb
                     // inside the chosen folder.
                     string connectio = @"Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=YOUR_DB_PASSWORD;Data Source=" + file.SelectedPath + "\\ReceiveSMS.mdb;";
-                    OleDbConnection contel = new OleDbConnection(connectio);
-                    OleDbConnection cons = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
+                    contel = new OleDbConnection(connectio);
+                    cons = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
 
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
@@ -577,8 +583,8 @@ namespace SendMessageProject
                         DateTime dds = new DateTime(1301, 1, 1, 12, 0, 0, new PersianCalendar());
                         // Column 8 of an old contact is its group id in the old database, and
                         // listG turns it into a group name.
-                        string aaaa = (listG.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault().groupname;
-                        var dt =  listG.Where(P => P.groupname == aaaa);
+                        string aaaa = (listG.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault()?.groupname;
+                        var dt =  Group1.Where(P => P.groupname == aaaa);
                       
                         if (dt.Any())
                         {
@@ -624,7 +630,14 @@ namespace SendMessageProject
             catch (Exception ex)
             {
                 con.Close();
+                contel.Close();
+                cons.Close();
                 MessageBox.Show(ex.Message, "خطا");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = new Classes.PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new Classes.PersianCulture();
             }
         }
 

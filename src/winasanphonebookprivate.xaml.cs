@@ -129,7 +129,7 @@ namespace SendMessageProject
                                 MyCommand.Parameters.AddWithValue("@FullName", DbText(item.Name));
                                 MyCommand.Parameters.AddWithValue("@Mahiat", 0);
                                 MyCommand.Parameters.AddWithValue("@WebSite", DbText(item.ActivityType));
-                                MyCommand.Parameters.AddWithValue("@Email", DbText(item.ActivityType));
+                                MyCommand.Parameters.AddWithValue("@Email", "");
                                 // The phone book's Tel value goes into Mob1, and the Tell column
                                 // is left empty.
                                 MyCommand.Parameters.AddWithValue("@Mob1", DbText(item.Tell));
@@ -172,8 +172,10 @@ namespace SendMessageProject
             finally
             {
                 // Runs on every path, including when the user answers No, so the loading window
-                // never stays open.
+                // never stays open. The Persian culture is put back on every path too.
                 winLoading.Close(); 
+                System.Threading.Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new PersianCulture();
 }
         }
 
