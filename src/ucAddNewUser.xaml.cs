@@ -342,7 +342,10 @@ namespace SendMessageProject
                                 }
                                 this.con.Close();
                                 MessageBox.Show("کاربر جدید ثبت شد");
-                                this.txtUserNum.Text = (Convert.ToInt32(this.txtUserNum.Text) + 1).ToString();
+                                if (this.chkAuto.IsChecked == true)
+                                    chkAuto_Checked_1(null, null);
+                                else
+                                    this.txtUserNum.Text = (Convert.ToInt32(this.txtUserNum.Text) + 1).ToString();
                                 this.txtUserName.Text = "";
                                 this.txtUserPass.Password = "";
                                 this.txtUserPassRepeat.Password = "";

@@ -80,7 +80,7 @@ namespace SendMessageProject
         {
             try
             {
-                if (txtSecretaryName.Text != "")
+                if (txtSecretaryName.Text != "" && (rdbFixedTextPass.IsChecked != true || txtFixedPass.Text != ""))
                 {
                     btnSave.IsEnabled = true;
                 }
@@ -99,7 +99,8 @@ namespace SendMessageProject
         {
             try
             {
-                SaveSecretaryMethod();
+                if (!SaveSecretaryMethod())
+                    return;
                 txtNewMessage.Text = "";
                 txtFixedPass.Text = "";
                 // The name is cleared before the radio is reset. The resulting Unchecked handler
@@ -121,7 +122,7 @@ namespace SendMessageProject
         /// "StaticAll:1234" when reply-to-all is ticked, and as "Static:1234" (the else branch)
         /// when it is not.
         /// </summary>
-        private void SaveSecretaryMethod()
+        private bool SaveSecretaryMethod()
         {
             try
             {
@@ -182,13 +183,14 @@ namespace SendMessageProject
                 cmd.ExecuteNonQuery();
                 MessageBox.Show("منشی هوشمند ثبت شد");
                 con.Close();
+                return true;
             }
             catch (Exception ex)
             {
-                // Errors are shown here and not rethrown, so btnSave_Click_1 goes on to clear the
-                // form either way.
+                // Errors are shown here and false is returned, so btnSave_Click_1 keeps the form.
                 con.Close();
                 MessageBox.Show(ex.Message, "خطا");
+                return false;
             }
         }
 

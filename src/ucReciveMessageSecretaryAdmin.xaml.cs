@@ -141,7 +141,10 @@ namespace SendMessageProject
             }
             catch (Exception ex)
             {
+                winLoading.Close();
                 conS.Close();
+                lstReportReciveMessage.ItemsSource = null;
+                lstReportReciveMessage.ItemsSource = Recive;
                 MessageBox.Show(ex.Message);
             }
         }
@@ -232,8 +235,6 @@ namespace SendMessageProject
                 }
                 lstReportReciveMessage.ItemsSource = null;
                 lstReportReciveMessage.ItemsSource = Recive;
-                Thread.CurrentThread.CurrentCulture = new PersianCulture();
-                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
             }
             catch (Exception ex)
             {
@@ -241,6 +242,8 @@ namespace SendMessageProject
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
                 winLoading.Close();
             }
         }

@@ -55,7 +55,7 @@ namespace SendMessageProject
                         {
                             // In a new selection every bank starts ticked. When editing, banks
                             // start unticked and only the stored ids are ticked.
-                            lstBank.Add(new csBandAdmin(obj.BankID.ToString(), obj.BankName, true));
+                            lstBank.Add(new csBandAdmin(obj.BankID.ToString(), obj.BankName, !flag || ("," + lstAdmin.BankId).Contains("," + obj.BankID + ",")));
                         }
                     }
 

@@ -40,7 +40,7 @@ namespace SendMessageProject
                 loading.Loaded += (a, n) => { loading.Show(); };
                 loading.Show();
                 // The culture is en-US while the date column is parsed with Convert.ToDateTime. It
-                // is switched to PersianCulture only after binding.
+                // is switched back to PersianCulture in finally.
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
                 DataSet ds = new DataSet();
@@ -70,8 +70,6 @@ namespace SendMessageProject
 
                 lstEditMessage.ItemsSource = null;
                 lstEditMessage.ItemsSource = SendList;
-                System.Threading.Thread.CurrentThread.CurrentCulture = new Classes.PersianCulture();
-                System.Threading.Thread.CurrentThread.CurrentUICulture = new Classes.PersianCulture();
             }
             catch (Exception msg)
             {
@@ -79,6 +77,8 @@ namespace SendMessageProject
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new Classes.PersianCulture();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new Classes.PersianCulture();
                 loading.Close();
             }
         }
@@ -124,6 +124,8 @@ namespace SendMessageProject
             catch (Exception msg)
             {
                 con.Close();
+                lstEditMessage.ItemsSource = null;
+                lstEditMessage.ItemsSource = SendList;
                 MessageBox.Show(msg.Message, "خطا");
             }
             finally

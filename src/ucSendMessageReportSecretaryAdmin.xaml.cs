@@ -94,6 +94,8 @@ namespace SendMessageProject
             catch (Exception ex)
             {
                 con1.Close();
+                lstEditMessage.ItemsSource = null;
+                lstEditMessage.ItemsSource = SendList;
                 MessageBox.Show(ex.Message, "خطا");
             }
             finally
@@ -192,7 +194,7 @@ namespace SendMessageProject
                 winLoading.Show();
                 // The date cell is turned into text and parsed back with Convert.ToDateTime under
                 // this same en-US culture, so both sides of that round trip agree. PersianCulture
-                // is set again only after the list is built.
+                // is set again in finally.
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
                 DataSet dsDataSource = new DataSet();
@@ -216,8 +218,6 @@ namespace SendMessageProject
                 }
                 lstEditMessage.ItemsSource = null;
                 lstEditMessage.ItemsSource = SendList;
-                Thread.CurrentThread.CurrentCulture = new PersianCulture();
-                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
             }
             catch (Exception ex)
             {
@@ -225,6 +225,8 @@ namespace SendMessageProject
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = new PersianCulture();
+                Thread.CurrentThread.CurrentUICulture = new PersianCulture();
                 winLoading.Close();
             }
         }

@@ -40,7 +40,7 @@ namespace SendMessageProject
         {
             try
             {
-                Process.Start("http://www.smscharge.example/SmsCharge.aspx?SmsNumber=" + MainWindow.SMSLine + "&SMS_UserName=" + MainWindow.SMSUserName + "&SMSPassword=" + MainWindow.SMSPassword);
+                Process.Start("https://www.smscharge.example/SmsCharge.aspx?SmsNumber=" + MainWindow.SMSLine + "&SMS_UserName=" + MainWindow.SMSUserName + "&SMSPassword=" + MainWindow.SMSPassword);
             }
             catch (Exception ex)
             {
@@ -185,7 +185,7 @@ namespace SendMessageProject
                     from = smsCharge.PRICE_ONSMS("YOUR_PANEL_USERNAME", "YOUR_PANEL_PASSWORD", MainWindow.SMSLine);
                     if (from == null || from == "")
                         from = smsWes.CREDIT_LINESMS(MainWindow.SMSUserName, MainWindow.SMSPassword, MainWindow.SMSLine);
-                    from = "0~0~" + from;
+                    from = from.StartsWith("-") ? from : "0~0~" + from;
                 }
                 else
                 {
@@ -221,8 +221,10 @@ namespace SendMessageProject
                 try
                 {
                     if (from == null || from == "")
+                    {
                         from = smsWes.CREDIT_LINESMS(MainWindow.SMSUserName, MainWindow.SMSPassword, MainWindow.SMSLine);
-                    from = "0~0~" + from;
+                        from = from.StartsWith("-") ? from : "0~0~" + from;
+                    }
                     switch (from)
                     {
                         case "-1":
@@ -464,7 +466,7 @@ namespace SendMessageProject
         {
             try
             {
-                var client = new RestClient("http://smspanel.example");
+                var client = new RestClient("https://smspanel.example");
                 var request = new RestRequest("api/MYCharge", Method.GET);
                 request.AddParameter("smsNumber", MainWindow.Sms1000Line);
                 request.AddParameter("userName", MainWindow.Sms1000UserName);

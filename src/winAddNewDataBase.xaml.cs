@@ -35,10 +35,10 @@ namespace SendMessageProject
                 {
                     builder.IntegratedSecurity = true;
                 }
-                // CreateAsanDataBase shows its own errors and does not rethrow, so the window
-                // closes even when creation fails.
-                CreateAsanDataBase(builder.ConnectionString);
-                Close();
+                // CreateAsanDataBase shows its own errors and returns false, so the window stays
+                // open when creation fails.
+                if (CreateAsanDataBase(builder.ConnectionString))
+                    Close();
             }
             catch (Exception ex)
             {
@@ -46,7 +46,7 @@ namespace SendMessageProject
             }
         }
 
-        public void CreateAsanDataBase(string ConnectionString)
+        public bool CreateAsanDataBase(string ConnectionString)
         {
             try
             {
@@ -55,10 +55,12 @@ namespace SendMessageProject
                 // inserted.
                 DataBaseMesage.CreateDatabase();
                 InsertData();
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return false;
             }
         }
 
@@ -143,8 +145,8 @@ namespace SendMessageProject
         {
             try
             {
-                // char.Parse throws unless the text is exactly one character; that case only shows
-                // a message and does not block the input.
+                // char.Parse throws unless the text is exactly one character; that case shows a
+                // message and blocks the input.
                 char.Parse(e.Text);
                 int codePoint = char.ConvertToUtf32(e.Text, 0);
                 // Only code points 0 to 128 pass, so 'a' (97) is typed and Persian letters are
@@ -156,6 +158,7 @@ namespace SendMessageProject
             }
             catch (Exception ex)
             {
+                e.Handled = true;
                 MessageBox.Show(ex.Message);
             }
         }

@@ -82,9 +82,9 @@ namespace SendMessageProject
                 csb.IntegratedSecurity = true;
             }
             ConnectionString = csb.ConnectionString;
+            System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(ConnectionString);
             try
             {
-                System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(ConnectionString);
                 cnn.Open();
 
                 System.Data.SqlClient.SqlDataReader rdr = null;
@@ -102,27 +102,31 @@ namespace SendMessageProject
                     string conn = dbCsb.ConnectionString;
                     try
                     {
-                        DataClasses1DataContext db = new DataClasses1DataContext(conn);
-                        var tables = db.Mapping.GetTables()
-   .Select(p => p.TableName.Substring(p.TableName.IndexOf('.') + 1));
+                        using (DataClasses1DataContext db = new DataClasses1DataContext(conn))
+                        {
+                            var tables = db.Mapping.GetTables()
+       .Select(p => p.TableName.Substring(p.TableName.IndexOf('.') + 1));
 
 
-                        // Each query throws when this database lacks the mapped table or its
-                        // columns differ, so the catch skips it; a name is listed only if all
-                        // three tables load.
-                        db.GartevelPaths.ToList();
-                        db.RegionPostallCodes.ToList();
-                        db.AccessUsers.ToList();
-                        cmbDatabaseName.Items.Add(name);
+                            // Each query throws when this database lacks the mapped table or its
+                            // columns differ, so the catch skips it; a name is listed only if all
+                            // three tables load.
+                            db.GartevelPaths.ToList();
+                            db.RegionPostallCodes.ToList();
+                            db.AccessUsers.ToList();
+                            cmbDatabaseName.Items.Add(name);
+                        }
                     }
                     catch (Exception)
                     {
                         continue;
                     }
                 }
+                cnn.Close();
             }
             catch (Exception ee)
             {
+                cnn.Close();
                 MessageBox.Show("خطا در برقراری اطلاعات", ee.Message);
             }
         }
