@@ -8,9 +8,6 @@ namespace SendMessageProject.Property
 
         public const string ApplName = "سرویس پیام رسان";
 
-        /// <summary>
-        /// A const is copied into referencing code at build time, so changing it needs a rebuild.
-        /// </summary>
         public const bool TestMode = false;
     }
 

@@ -1,8 +1,5 @@
 namespace SendMessageProject.Property
 {
-    /// <summary>
-    /// Fixed addresses; constants are compiled into any code that reads them.
-    /// </summary>
     internal partial class ConnectionInformation
     {
         public const string LocalIP = "10.10.0.3";
