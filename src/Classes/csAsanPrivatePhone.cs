@@ -12,10 +12,6 @@ namespace SendMessageProject.Classes
         public string ActivityType { get; set; }
         public string AccountNumber { get; set; }
 
-        /// <summary>
-        /// Copies the nine arguments as given, without checks. Seven of them are adjacent strings,
-        /// so passing them in the wrong order still compiles.
-        /// </summary>
         public csAsanPrivatePhone
             (int _Row,bool _Active, string _Name, string _Tell,
             string _Fax, string _Adress, string _PostallCode, string _ActivityType, string _AccountNumber)

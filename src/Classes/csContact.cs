@@ -2,10 +2,6 @@ using System;
 
 namespace SendMessageProject.Classes
 {
-    /// <summary>
-    /// The int and DateTime properties cannot be null, so a missing value can only appear as 0 or
-    /// DateTime.MinValue.
-    /// </summary>
     public class csContact
     {
         public bool Active { set; get; }
@@ -62,10 +58,6 @@ namespace SendMessageProject.Classes
             address = _address;
         }
 
-        /// <summary>
-        /// Leaves every property at its default, so birthdate and DateSet stay DateTime.MinValue
-        /// until assigned.
-        /// </summary>
         public csContact()
         {
         }

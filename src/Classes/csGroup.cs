@@ -5,10 +5,6 @@ namespace SendMessageProject.Classes
         public int id { set; get; }
         public int row { set; get; }
         public string groupname { set; get; }
-        /// <summary>
-        /// GroupDetailNum may be null. The parameterless constructor leaves it null and the ints at
-        /// 0.
-        /// </summary>
         public int? GroupDetailNum { set; get; }
         public csGroup(int _id, int _row, string _groupname, int? _GroupDetailNum = null)
         {

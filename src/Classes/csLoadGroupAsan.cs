@@ -13,10 +13,6 @@ namespace SendMessageProject.Classes
         public DateTime dateset { set; get; }
         public int personNum { set; get; }
         public string Refer { set; get; }
-        /// <summary>
-        /// Copies the seven values as given. dateset comes before personNum, and Refer, a string,
-        /// is last.
-        /// </summary>
         public csLoadGroupAsan(int _id, int _row,string _groupname,string _path
             ,DateTime _dateset,int _personnum,string _Refer)
         {

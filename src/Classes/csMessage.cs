@@ -9,9 +9,6 @@ namespace SendMessageProject.Classes
         public string message { set; get; }
         public DateTime dateset { set; get; }
         public int id { set; get; }
-        /// <summary>
-        /// Takes row first and id last. Both are ints, so swapping them still compiles.
-        /// </summary>
         public csMessage(int _row, string _title, string _message, DateTime _dateset, int _id)
         {
             row = _row;

@@ -6,9 +6,6 @@ namespace SendMessageProject.Classes
         public string ProductCode { get; set; }
         public bool Active { get; set; }
 
-        /// <summary>
-        /// Takes the name before the code. Both are strings, so swapping them still compiles.
-        /// </summary>
         public csProductList(string _ProductName, string _ProductCode,bool _Active)
         {
             ProductCode = _ProductCode;

@@ -12,10 +12,6 @@ namespace SendMessageProject.Classes
         public DateTime DateRecive { get; set; }
         public string Message { get; set; }
         public int id { get; set; }
-        /// <summary>
-        /// SenderNumber comes before SenderName and both are strings, so a swap still compiles. Row
-        /// and id are both ints, passed first and last.
-        /// </summary>
         public csReciveMessage(bool _Active,int _Row, string _SenderNumber, string _SenderName, DateTime _DateRecive, string _Message,int _id)
         {
             Active = _Active;

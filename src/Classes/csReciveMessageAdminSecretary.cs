@@ -11,10 +11,6 @@ namespace SendMessageProject.Classes
         public bool Active { get; set; }
         public int id { get; set; }
 
-        /// <summary>
-        /// The first three arguments are strings, in the order text, secretary name, number, so a
-        /// swap still compiles. id comes last.
-        /// </summary>
         public csReciveMessageAdminSecretary(string _MessageText,string _SecretaryName,string _ReciveNumber,DateTime _DateRecive,bool _Active,int _Id)
         {
             MessageText = _MessageText;

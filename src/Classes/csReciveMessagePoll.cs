@@ -10,10 +10,6 @@ namespace SendMessageProject.Classes
         public string ReciveNumber { get; set; }
         public bool FlagTrue { get; set; }
         public DateTime DateRecive { get; set; }
-        /// <summary>
-        /// The order is id, text, poll id, number, flag, date. id and idPoll are both ints, so
-        /// swapping them still compiles.
-        /// </summary>
         public csReciveMessagePoll(int _id,string _MessageText,int _idPoll,string _ReciveNumber,bool _FlagTrue,DateTime _DateRecive)
         {
             id=_id;

@@ -87,10 +87,6 @@ namespace SendMessageProject.Classes
         public bool DayAndYesterDay { get; set; }
         public bool isSelect { get; set; }
 
-        /// <summary>
-        /// Values pass through the notifying setters, but no handler can be attached yet, so
-        /// construction raises no events.
-        /// </summary>
         public csSendMessageWizard(int _id, int _Row, string _Message, string _PayGiri, string _User, string _ReciveName, string _ReciveNumber, DateTime _DateSend, bool _SendResult, string _Description, bool _Del, string _Code, string _Mob,string _Mob1, string _Tell,string _Time,bool _Doc,string _DateSare,bool _SendWithBirthDate,string _BirthDate,bool _DayAndYesterDay)
         {
             id = _id;
@@ -128,10 +124,6 @@ namespace SendMessageProject.Classes
 
         #endregion
 
-        /// <summary>
-        /// Strings stay null, DateSend stays DateTime.MinValue and every flag stays false until
-        /// set.
-        /// </summary>
         public csSendMessageWizard()
         {
         }

@@ -7,9 +7,6 @@ namespace SendMessageProject.Classes
         public string answermessage { set; get; }
         public bool active { set; get; }
         public string psw { set; get; }
-        /// <summary>
-        /// Copies all five values as given, with id first and psw last.
-        /// </summary>
         public csecretary(int _id, string _name, string _answermessage, bool _active, string _psw)
         {
             id=_id; name = _name; answermessage = _answermessage; active = _active; 
