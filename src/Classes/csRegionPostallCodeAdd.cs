@@ -30,21 +30,12 @@ namespace SendMessageProject.Classes
         /// sorting or summing.
         /// </summary>
         public string ActiveNumber { get; set; }
-        /// <summary>
-        /// Copies the three arguments as given, with no checks. A null or empty argument is stored
-        /// unchanged, so this constructor gives no guarantee that the properties are filled.
-        /// </summary>
         public csRegionPostallCodeAdd(string _PostallCode, string _Region, string _ActiveNumber)
         {
             PostallCode = _PostallCode;
             Region = _Region;
             ActiveNumber = _ActiveNumber;
         }
-        /// <summary>
-        /// Leaves all three properties null. Besides giving an instance on which AddRegion can be
-        /// called, this is the only path in this class that produces null property values; every
-        /// table entry is built through the three-argument constructor.
-        /// </summary>
         public csRegionPostallCodeAdd() { }
         /// <summary>
         /// Builds and returns a new list on every call. The method reads no instance state, so the
@@ -55,17 +46,9 @@ namespace SendMessageProject.Classes
         /// </summary>
         public List<csRegionPostallCodeAdd> AddRegion()
         {
-            // Every Add here uses constant literals, so in normal running this block reaches the
-            // return with the full table. The catch is the only way an empty list comes back.
             try
             {
-                // Entries are appended in source order, and List<T> keeps insertion order. Index
-                // positions therefore follow the order of the Add calls, and inserting a row
-                // shifts every later index.
                 List<csRegionPostallCodeAdd> li = new List<csRegionPostallCodeAdd>();
-                // Argument order is code, description, count. All three are string literals, so a
-                // count typed without quotes will not compile here. Swapping the first and third
-                // arguments still compiles, because both are strings.
                 li.Add(new csRegionPostallCodeAdd("1113", "حسن آباد", "3314"));
                 li.Add(new csRegionPostallCodeAdd("1114", "خرداد غرب - همایون 15", "8353"));
                 li.Add(new csRegionPostallCodeAdd("1115", "سعدی جنوب", "3530"));
@@ -527,8 +510,6 @@ namespace SendMessageProject.Classes
                 // would compare these against the wrong length.
                 li.Add(new csRegionPostallCodeAdd("72743", "شریف آباد", "578"));
                 li.Add(new csRegionPostallCodeAdd("75232", "پاکدشت", "9995"));
-                // Returns the caller's own list. Nothing is cached, so the table is rebuilt at the
-                // cost of 443 allocations each time this method runs.
                 return li;
             }
             catch (Exception)
