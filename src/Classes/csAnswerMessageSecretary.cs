@@ -52,7 +52,7 @@ namespace SendMessageProject.Classes
                     if (lstActivePoll.Count > 0)
                     {
                         //Check Send Repet
-                        int count = ReatNumberMo(Message, lstActivePoll);
+                        int count = RepeatReplyCount(Message, lstActivePoll);
 
                         bool checkMessage = false;
                         // Only the first active poll is used; Count > 0 above guarantees it is not
@@ -80,8 +80,6 @@ namespace SendMessageProject.Classes
                         // FalseSmsTexture even when SendForFalse is off.
                         if (lstActivePoll.FirstOrDefault().MultiAnswerFromOne)
                         {
-                            // '&' on two bools evaluates both sides and gives the same result as
-                            // '&&'.
                             if (lstActivePoll.FirstOrDefault().ConfirmSendTrue & checkMessage == true)
                             {
                                 SaveReciveMessagePoll(Message, lstActivePoll.FirstOrDefault(), true);
@@ -326,15 +324,14 @@ namespace SendMessageProject.Classes
         /// positional: the order of AddWithValue calls must follow the '?' marks, and the names are
         /// ignored.
         /// </summary>
-        int ReatNumberMo(msgSMS Message, List<csReportPoll> lstActivePoll)
+        int RepeatReplyCount(msgSMS Message, List<csReportPoll> lstActivePoll)
         {
             DataSet ds = new DataSet();
             OleDbDataAdapter da = new OleDbDataAdapter("select * from  ReciveMessagePoll WHERE idPoll=? and ReciveNumber=?", con2);
             da.SelectCommand.Parameters.AddWithValue("@idPoll", lstActivePoll.FirstOrDefault().Id);
             da.SelectCommand.Parameters.AddWithValue("@ReciveNumber", (object)Message.Mobile ?? "");
             da.Fill(ds, "ReciveMessagePoll");
-            DataRowCollection drc = ds.Tables["ReciveMessagePoll"].Rows;
-            return drc.Count;
+            return ds.Tables["ReciveMessagePoll"].Rows.Count;
         }
 
         #region -->  ذخیره پیامهای ارسالی و دریافتی نظر سنجی
