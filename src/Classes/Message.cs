@@ -38,7 +38,7 @@ namespace SendMessageProject.Classes
             CodePeygiri = bb[0] != "" ? bb[0] : "";
             // Keeps the sender number after its first three characters and prefixes "0".
             Mobile = bb[1] != "" ? "0" + bb[1].Substring(3) : "";
-            tm = bb[2] != "" ? bb[2].ToString() : "";
+            tm = bb[2] != "" ? bb[2] : "";
             // The first six timestamp digits become the date, e.g. "140205" gives "14/02/05".
             DateStr = tm != "" ? tm.Substring(0, 6).Insert(4, "/").Insert(2, "/") : "";
             // The remaining digits become the time, e.g. "0930" gives "09:30".

@@ -67,7 +67,7 @@ namespace SendMessageProject.Classes
                             {
                                 string[] str1 = item.Split(',');
                                 {
-                                    if (str1[0].ToString() == Message.MessagePsw)
+                                    if (str1[0] == Message.MessagePsw)
                                     {
                                         checkMessage = true;
                                         break;
@@ -184,9 +184,9 @@ namespace SendMessageProject.Classes
                         List<string> lstAllPathOfAsan = new List<string>();
                         // The path from settings is checked after trimming but added untrimmed. It
                         // comes first, followed by every row of the AsanPath table.
-                        if (!string.IsNullOrEmpty(Properties.Settings.Default.AsanPath.Trim().ToString()))
+                        if (!string.IsNullOrEmpty(Properties.Settings.Default.AsanPath.Trim()))
                         {
-                            lstAllPathOfAsan.Add(Properties.Settings.Default.AsanPath.ToString());
+                            lstAllPathOfAsan.Add(Properties.Settings.Default.AsanPath);
                         }
                         DataSet ds = new DataSet();
                         OleDbDataAdapter da = new OleDbDataAdapter("select * from  AsanPath", con1);
@@ -489,7 +489,7 @@ namespace SendMessageProject.Classes
                     if (Message.MessagePsw.ToLower() == PayAdmin.Psw.Substring(4).ToLower() && Message.Mobile == PayAdmin.AdminTell)
                     {
                         SaveReciveMessageSecretaryAdmin(Message.Mobile, PayAdmin.SecretaryName, PayAdmin.Psw);
-                        var TotalPayToCash = Asan.Reports.PayOfCash(PayAdmin.Path.ToString() + "\\", DateTime.Now);
+                        var TotalPayToCash = Asan.Reports.PayOfCash(PayAdmin.Path + "\\", DateTime.Now);
 
                         // PersianCulture is set while building the text, so ToShortDateString and
                         // ToShortTimeString use it. N0 groups thousands with no decimals: 1234567
@@ -528,7 +528,7 @@ namespace SendMessageProject.Classes
                     if (Message.MessagePsw.ToLower() == SellAdmin.Psw.Substring(8).ToLower() && Message.Mobile == SellAdmin.AdminTell)
                     {
                         SaveReciveMessageSecretaryAdmin(Message.Mobile, SellAdmin.SecretaryName, SellAdmin.Psw);
-                        var TotalFaktoresFrushToDay = Asan.Reports.Get_SumSale(SellAdmin.Path.ToString() + "\\", DateTime.Now);
+                        var TotalFaktoresFrushToDay = Asan.Reports.Get_SumSale(SellAdmin.Path + "\\", DateTime.Now);
 
                         Thread.CurrentThread.CurrentCulture = new PersianCulture();
                         Thread.CurrentThread.CurrentUICulture = new PersianCulture();
@@ -562,7 +562,7 @@ namespace SendMessageProject.Classes
                     if (Message.MessagePsw.ToLower() == CashAdmin.Psw.Substring(5).ToLower() && Message.Mobile == CashAdmin.AdminTell)
                     {
                         SaveReciveMessageSecretaryAdmin(Message.Mobile, CashAdmin.SecretaryName, CashAdmin.Psw);
-                        var MoveCashCurrency = Asan.Reports.GetCash_F6(CashAdmin.Path.ToString() + "\\");
+                        var MoveCashCurrency = Asan.Reports.GetCash_F6(CashAdmin.Path + "\\");
 
                         Thread.CurrentThread.CurrentCulture = new PersianCulture();
                         Thread.CurrentThread.CurrentUICulture = new PersianCulture();
@@ -1188,7 +1188,7 @@ namespace SendMessageProject.Classes
                     string Code = Cust.CustomerName == null ? "" : Cust.Code;
                     string Tell = Cust.CustomerName == null ? "" : Cust.Tell;
                     string Address = "";
-                    int Jens = Cust.CustomerName == null ? 0 : Convert.ToInt32(Cust.Jens);
+                    int Jens = Cust.CustomerName == null ? 0 : Cust.Jens;
                     string Mobile = _Message.Mobile;
                     string Tell2 = Cust.CustomerName == null ? "" : Cust.Tell2;
                     string BankBranch = Cust.CustomerName == null ? "" : Cust.BankBranch;

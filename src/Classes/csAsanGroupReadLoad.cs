@@ -23,7 +23,7 @@ namespace SendMessageProject.Classes
                 // The binder rejects any type outside PersonTreeBinder's list, so the stream can
                 // only rebuild the three Person_Level classes and their lists.
                 bin.Binder = new PersonTreeBinder();
-                Object obj = (Object)bin.Deserialize(stream);
+                Object obj = bin.Deserialize(stream);
                 // If the stream holds something other than a sequence of Person_Level_0, the
                 // as-cast yields null and ToList throws.
                 List<Person_Level_0> temp = (obj as IEnumerable<Person_Level_0>).ToList();
@@ -44,7 +44,7 @@ namespace SendMessageProject.Classes
             {
                 var bin = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 bin.Binder = new PersonTreeBinder();
-                Object obj = (Object)bin.Deserialize(stream);
+                Object obj = bin.Deserialize(stream);
                 Person_Level_0[] temp = (obj as IEnumerable<Person_Level_0>).ToArray();
                 lstPersons = temp.ToList();
                 List<long> cod = new List<long>();
@@ -271,7 +271,7 @@ namespace SendMessageProject.Classes
                                          select new csReplaceMessage()
                                          {
                                              Code = p.Code.ToString(),
-                                             Parent=p.Code.ToString().Length != 3 ? p.Code.ToString().Length != 6 ? p.Code.ToString().Substring(0,6).ToString() : p.Code.ToString().Substring(0,3).ToString() : "0",
+                                             Parent=p.Code.ToString().Length != 3 ? p.Code.ToString().Length != 6 ? p.Code.ToString().Substring(0,6) : p.Code.ToString().Substring(0,3) : "0",
                                              CustomerName = p.Name,
                                              Tell = p.Tell,
                                              Mobile = subgj == null ? "" : subgj.Mobile,

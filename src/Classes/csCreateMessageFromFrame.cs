@@ -33,8 +33,8 @@ namespace SendMessageProject.Classes
                 ReadyMessage csrm = new ReadyMessage();
                 // String.Replace is ordinal and case-sensitive, so [code] does not touch
                 // [PersonCode]. Text inserted earlier is still scanned by the later replacements.
-                Message = Message.Replace("[code]", item.Code == null ? "" : item.Code.ToString());
-                Message = Message.Replace("[Name]", item.CustomerName == null ? "" : item.CustomerName.ToString());
+                Message = Message.Replace("[code]", item.Code == null ? "" : item.Code);
+                Message = Message.Replace("[Name]", item.CustomerName == null ? "" : item.CustomerName);
                 // Only an empty Mab blanks this placeholder. A null Mab prints 0.
                 Message = Message.Replace("[Remain]", item.Mab == "" ? "" : wx);
                 // A null Jens is treated as code 0. Values outside 0 to 9 just remove the
@@ -131,13 +131,13 @@ namespace SendMessageProject.Classes
                 }
 
                 Message = Message.Replace("[ChkBank]", "");
-                Message = Message.Replace("[ChkBranch]", item.BankBranch == null ? "" : item.BankBranch.ToString());
+                Message = Message.Replace("[ChkBranch]", item.BankBranch == null ? "" : item.BankBranch);
 
                 // Only 9-character values whose first three characters are digits are rewritten.
                 // Slashes are removed, 13000000 is added, and the result is split as ####/##/##,
                 // so "003/05/17" gives 13030517, shown as "1303/05/17". A later non-digit makes
                 // int.Parse throw into the catch.
-                if (item.DateSar?.ToString().Length == 9)
+                if (item.DateSar?.Length == 9)
                 {
                     string ss = item.DateSar.Substring(0, 3);
                     int x1 = 0;
@@ -146,10 +146,10 @@ namespace SendMessageProject.Classes
                        item.DateSar = (13000000 + int.Parse(item.DateSar.Replace("/", ""))).ToString("####/##/##");
                     }
                 }
-                Message = Message.Replace("[ChkDate]", item.DateSar == null ? "" : item.DateSar.ToString());
-                Message = Message.Replace("[ChkAccountNumber]", item.AccountNumber == null ? "" : item.AccountNumber.ToString());
+                Message = Message.Replace("[ChkDate]", item.DateSar == null ? "" : item.DateSar);
+                Message = Message.Replace("[ChkAccountNumber]", item.AccountNumber == null ? "" : item.AccountNumber);
                 Message = Message.Replace("[ChkAmount]", item.CheckAmount == null ? "" : item.CheckAmount);
-                Message = Message.Replace("[ChkNumber]", item.CheckNumber == null ? "" : item.CheckNumber.ToString());
+                Message = Message.Replace("[ChkNumber]", item.CheckNumber == null ? "" : item.CheckNumber);
                 Message = Message.Replace("[GestDate]", "");
                 Message = Message.Replace("[GestMab]", "");
                 Message = Message.Replace("[GestNumber]", "");
@@ -170,30 +170,30 @@ namespace SendMessageProject.Classes
                 // decimal digits. A value with no digits leaves the field null.
                 if ((item.Mobile ?? "").Trim() != "")
                 {
-                    for (int i = 0; i < item.Mobile.ToString().Length; i++)
+                    for (int i = 0; i < item.Mobile.Length; i++)
                     {
-                        if (Char.IsDigit(item.Mobile.ToString()[i]))
-                            csrm.Mobaile1 += item.Mobile.ToString()[i].ToString();
+                        if (Char.IsDigit(item.Mobile[i]))
+                            csrm.Mobaile1 += item.Mobile[i].ToString();
                     }
                 }
                 else
                     csrm.Mobaile1 = "";
                 if ((item.Tell ?? "").Trim() != "")
                 {
-                    for (int i = 0; i < item.Tell.ToString().Length; i++)
+                    for (int i = 0; i < item.Tell.Length; i++)
                     {
-                        if (Char.IsDigit(item.Tell.ToString()[i]))
-                            csrm.Mobile2 += item.Tell.ToString()[i].ToString();
+                        if (Char.IsDigit(item.Tell[i]))
+                            csrm.Mobile2 += item.Tell[i].ToString();
                     }
                 }
                 else
                     csrm.Mobile2 = "";
                 if ((item.Tell2 ?? "").Trim() != "")
                 {
-                    for (int i = 0; i < item.Tell2.ToString().Length; i++)
+                    for (int i = 0; i < item.Tell2.Length; i++)
                     {
-                        if (Char.IsDigit(item.Tell2.ToString()[i]))
-                            csrm.Tellephone += item.Tell2.ToString()[i].ToString();
+                        if (Char.IsDigit(item.Tell2[i]))
+                            csrm.Tellephone += item.Tell2[i].ToString();
                     }
                 }
                 else
