@@ -19,15 +19,13 @@ namespace SendMessageProject.Classes
             {
                 if (MainWindow.SendWithOtherOperator)
                 {
-                    var reval = SendSMS_withOtherOperator(MessageText, MobSend, MainWindow.Sms1000Line, MainWindow.Sms1000UserName, MainWindow.Sms1000Password);
-                    messageCode = reval;
+                    messageCode = SendSMS_withOtherOperator(MessageText, MobSend, MainWindow.Sms1000Line, MainWindow.Sms1000UserName, MainWindow.Sms1000Password);
                 }
                 else
                 {
                     if (LineMode == 1000)
                     {
-                        var result = SendSMS_Single1000(MessageText, MobSend, MainWindow.Sms1000Line, MainWindow.Sms1000UserName, MainWindow.Sms1000Password);
-                        messageCode = result;
+                        messageCode = SendSMS_Single1000(MessageText, MobSend, MainWindow.Sms1000Line, MainWindow.Sms1000UserName, MainWindow.Sms1000Password);
                     }
                     else if (LineMode == 3000)
                     {
@@ -89,8 +87,7 @@ namespace SendMessageProject.Classes
                     request.AddHeader("cache-control", "no-cache");
                     request.AddParameter("application/x-www-form-urlencoded", reval, ParameterType.RequestBody);
                     IRestResponse response = client.Execute(request);
-                    var dt = response.Content;
-                    var result = JsonConvert.DeserializeObject<tempRazResult>(dt);
+                    var result = JsonConvert.DeserializeObject<tempRazResult>(response.Content);
                     if (result != null)
                     {
                         return result.Value;

@@ -90,8 +90,7 @@ namespace SendMessageProject.Classes
                     int xx = time.Days;
                     if (xx < 0)
                     {
-                        var absxx = Math.Abs(xx);
-                        Message = Message.Replace("[Garanti]", absxx + " روز باقی مانده");
+                        Message = Message.Replace("[Garanti]", Math.Abs(xx) + " روز باقی مانده");
                     }
                     else if (xx > 0)
                     {
