@@ -379,11 +379,11 @@ namespace SendMessageProject
                 {
                     // The token goes at the end of the text with a space on each side, and the
                     // caret moves after it so typing continues from there.
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [Hour] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [Hour] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -411,11 +411,11 @@ namespace SendMessageProject
                 foreach (var item in dkpCenter.Children)
                 {
                     // Same insertion as the hour button, with the date token.
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [Date] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [Date] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -440,11 +440,11 @@ namespace SendMessageProject
                 foreach (var item in dkpCenter.Children)
                 {
                     // Same insertion as the hour button, with the person-type token.
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [P-Type] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [P-Type] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -468,11 +468,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [productName] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [productName] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -498,11 +498,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [feeProduct] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [feeProduct] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -527,11 +527,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [numbersProduct] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [numbersProduct] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -556,11 +556,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [ExistProduct] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [ExistProduct] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -615,11 +615,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [feeProductOne] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [feeProductOne] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -671,11 +671,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [feeProductTwo] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [feeProductTwo] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {

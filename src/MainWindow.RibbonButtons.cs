@@ -326,7 +326,7 @@ namespace SendMessageProject
         {
             Collapsed();
             dkpCenter.Children.Clear();
-            dkpCenter.Children.Add(ucNewEnemySecretarMessage);
+            dkpCenter.Children.Add(ucNewSecretaryMessage);
             radpanelbaritemSecretary.Visibility = Visibility.Visible;
             radpanelbaritemSecretary.IsExpanded = true;
         }
@@ -523,11 +523,11 @@ namespace SendMessageProject
 
                 foreach (object item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [PersonCode] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [PersonCode] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if(item is ucReportSecretary)
                     {

@@ -87,7 +87,7 @@ namespace SendMessageProject
         public static DispatcherTimer dispatcherTimerReciveMessage = new DispatcherTimer();
 
         private ucNewFrame ucnewMessage = new ucNewFrame();
-        private ucNewEnemySecretary ucNewEnemySecretarMessage = new ucNewEnemySecretary();
+        private ucNewSecretary ucNewSecretaryMessage = new ucNewSecretary();
         private ucMessageEdit ucEditMessage;
         private List<csGroup> listGroupTell = new List<csGroup>();
 

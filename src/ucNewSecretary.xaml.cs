@@ -7,12 +7,12 @@ using System.Data.OleDb;
 namespace SendMessageProject
 {
     /// <summary>
-    /// Interaction logic for ucNewEnemySecretary.xaml
+    /// Interaction logic for ucNewSecretary.xaml
     /// </summary>
-    public partial class ucNewEnemySecretary : UserControl
+    public partial class ucNewSecretary : UserControl
     {
         private OleDbConnection con;
-        public ucNewEnemySecretary()
+        public ucNewSecretary()
         {
             InitializeComponent();
             con = new OleDbConnection(winLoginUserNamePass.connection);
