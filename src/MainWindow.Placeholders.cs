@@ -804,7 +804,7 @@ namespace SendMessageProject
         /// <summary>
         /// Inserts [GestMab]. Failures report 101072.
         /// </summary>
-        private void lblInstallMentA0mount_Click_1(object sender, RoutedEventArgs e)
+        private void lblInstallMentAmount_Click_1(object sender, RoutedEventArgs e)
         {
             try
             {
