@@ -433,13 +433,13 @@ namespace SendMessageProject
                 MessageBox.Show("خطای شماره 101139" + exc, "خطا");
             }
         }
-        private void lblGenderSecretary_Click_1(object sender, RoutedEventArgs e)
+        private void lblDeptorCreditorSecretary_Click_1(object sender, RoutedEventArgs e)
         {
             try
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    // Same insertion as the hour button, with the person-type token.
+                    // Same insertion as the hour button, with the debtor/creditor token.
                     if (item is ucNewSecretary)
                     {
                         (item as ucNewSecretary).txtNewMessage.Text += " [P-Type] ";

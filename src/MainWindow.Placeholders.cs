@@ -404,7 +404,7 @@ namespace SendMessageProject
         /// <summary>
         /// Inserts [Type]. Failures report 101061.
         /// </summary>
-        private void lblDeptorCreditor_Click_1(object sender, RoutedEventArgs e)
+        private void lblGender_Click_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -504,7 +504,7 @@ namespace SendMessageProject
         /// <summary>
         /// Inserts [P-Type]. The hyphen is part of the token text. Failures report 101064.
         /// </summary>
-        private void lblGender_Click_1(object sender, RoutedEventArgs e)
+        private void lblDeptorCreditor_Click_1(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -466,11 +466,11 @@ namespace SendMessageProject
             }
         }
 
-        private void lblDeptorCreditor_MouseEnter_1(object sender, MouseEventArgs e)
+        private void lblGender_MouseEnter_1(object sender, MouseEventArgs e)
         {
             try
             {
-                lblDeptorCreditor.Foreground = Brushes.Blue;
+                lblGender.Foreground = Brushes.Blue;
             }
             catch (Exception ex)
             {
@@ -479,11 +479,11 @@ namespace SendMessageProject
             }
         }
 
-        private void lblDeptorCreditor_MouseLeave_1(object sender, MouseEventArgs e)
+        private void lblGender_MouseLeave_1(object sender, MouseEventArgs e)
         {
             try
             {
-                lblDeptorCreditor.Foreground = Brushes.Black;
+                lblGender.Foreground = Brushes.Black;
             }
             catch (Exception ex)
             {
@@ -544,11 +544,11 @@ namespace SendMessageProject
             }
         }
 
-        private void lblGender_MouseEnter_1(object sender, MouseEventArgs e)
+        private void lblDeptorCreditor_MouseEnter_1(object sender, MouseEventArgs e)
         {
             try
             {
-                lblGender.Foreground = Brushes.Blue;
+                lblDeptorCreditor.Foreground = Brushes.Blue;
             }
             catch (Exception ex)
             {
@@ -557,11 +557,11 @@ namespace SendMessageProject
             }
         }
 
-        private void lblGender_MouseLeave_1(object sender, MouseEventArgs e)
+        private void lblDeptorCreditor_MouseLeave_1(object sender, MouseEventArgs e)
         {
             try
             {
-                lblGender.Foreground = Brushes.Black;
+                lblDeptorCreditor.Foreground = Brushes.Black;
             }
             catch (Exception ex)
             {
