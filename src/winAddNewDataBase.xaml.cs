@@ -115,15 +115,15 @@ namespace SendMessageProject
 
         private void chkLocalDataBase_Checked(object sender, RoutedEventArgs e)
         {
-            Refresh_text_enbality();
+            Refresh_text_enabled();
         }
 
         private void chkLocalDataBase_Unchecked(object sender, RoutedEventArgs e)
         {
-            Refresh_text_enbality();
+            Refresh_text_enabled();
         }
 
-        private void Refresh_text_enbality()
+        private void Refresh_text_enabled()
         {
             // The text boxes can still be null if the event fires before they are created.
             if (txtUserName == null || txtPassword == null)

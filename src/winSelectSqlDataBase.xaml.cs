@@ -21,7 +21,7 @@ namespace SendMessageProject
             InitializeComponent();
         }
 
-        private void Refresh_text_enbality()
+        private void Refresh_text_enabled()
         {
             // Checked may fire while InitializeComponent is still running, before these fields are
             // assigned.
@@ -39,12 +39,12 @@ namespace SendMessageProject
         }
         private void chkLocalDB_Unchecked(object sender, RoutedEventArgs e)
         {
-            Refresh_text_enbality();
+            Refresh_text_enabled();
         }
 
         private void chkLocalDB_Checked(object sender, RoutedEventArgs e)
         {
-            Refresh_text_enbality();
+            Refresh_text_enabled();
         }
 
         private void txtServerAddress_LostFocus(object sender, RoutedEventArgs e)
