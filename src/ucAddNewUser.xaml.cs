@@ -22,7 +22,7 @@ namespace SendMessageProject
         private csReportUser user;
         bool flag = false;
         bool report = false;
-        List<csAccessUser> listBuuton = new List<csAccessUser>();
+        List<csAccessUser> listButton = new List<csAccessUser>();
         List<csAccessUser> listAccess = new List<csAccessUser>();
         int Id = 0;
         bool repeatUser = false;
@@ -62,12 +62,12 @@ namespace SendMessageProject
             this.txtUserNum.IsReadOnly = true;
             if (user.id == 1)
             {
-                grdWizardMessage.IsEnabled = false;
+                grdAccess.IsEnabled = false;
                 this.txtUserName.IsEnabled = false;
             }
             else
             {
-                grdWizardMessage.IsEnabled = true;
+                grdAccess.IsEnabled = true;
                 this.txtUserName.IsEnabled = true;
             }
         }
@@ -145,11 +145,11 @@ namespace SendMessageProject
             }
 
         }
-        private void lstWizardMessage_Loaded_1(object sender, RoutedEventArgs e)
+        private void grdAccess_Loaded_1(object sender, RoutedEventArgs e)
         {
             try
             {
-                listBuuton.Clear();
+                listButton.Clear();
                 foreach (var element in this.radribbonviewTop.Items)
                 {
                     if (element is RadRibbonTab)
@@ -162,13 +162,13 @@ namespace SendMessageProject
                                 {
                                     if (button is RadButtonGroup)
                                     {
-                                        listBuuton.Add(new csAccessUser(((button as RadButtonGroup).Items[0] as RadRibbonButton).Name.ToString(), (((((button as RadButtonGroup).Items[0] as RadRibbonButton).Content as StackPanel).Children[1] as TextBlock).Text.ToString()), true));
+                                        listButton.Add(new csAccessUser(((button as RadButtonGroup).Items[0] as RadRibbonButton).Name.ToString(), (((((button as RadButtonGroup).Items[0] as RadRibbonButton).Content as StackPanel).Children[1] as TextBlock).Text.ToString()), true));
                                     }
                                     else if (button is RadRibbonButton)
                                     {
                                         if ((button as RadRibbonButton).Name.ToString() != "btnRecovery")
                                         {
-                                            listBuuton.Add(new csAccessUser((button as RadRibbonButton).Name.ToString(), ((group as RadRibbonGroup).Header != null ? (group as RadRibbonGroup).Header.ToString() + "--->" + ((((button as RadRibbonButton).Content as StackPanel).Children[1] as TextBlock).Text.ToString()) : (((button as RadRibbonButton).Content as StackPanel).Children[1] as TextBlock).Text.ToString()), true));
+                                            listButton.Add(new csAccessUser((button as RadRibbonButton).Name.ToString(), ((group as RadRibbonGroup).Header != null ? (group as RadRibbonGroup).Header.ToString() + "--->" + ((((button as RadRibbonButton).Content as StackPanel).Children[1] as TextBlock).Text.ToString()) : (((button as RadRibbonButton).Content as StackPanel).Children[1] as TextBlock).Text.ToString()), true));
                                         }
                                     }
                                 }
@@ -176,7 +176,7 @@ namespace SendMessageProject
                         }
                     }
                 }
-                grdWizardMessage.ItemsSource = listBuuton;
+                grdAccess.ItemsSource = listButton;
                 if (report == true)
                 {
                     System.Data.OleDb.OleDbConnection _con = new System.Data.OleDb.OleDbConnection(winLoginUserNamePass.connection);
@@ -190,7 +190,7 @@ namespace SendMessageProject
                     }
                     foreach (var item in listAccess)
                     {
-                        foreach (var it in grdWizardMessage.Items)
+                        foreach (var it in grdAccess.Items)
                         {
                             if (item.Name.ToString() == (it as csAccessUser).Name.ToString())
                             {
@@ -198,7 +198,7 @@ namespace SendMessageProject
                             }
                         }
                     }
-                    grdWizardMessage.Items.Refresh();
+                    grdAccess.Items.Refresh();
 
                 }
             }
@@ -285,7 +285,7 @@ namespace SendMessageProject
                         _cmdDelAcUser.ExecuteNonQuery();
                         OleDbCommand _cmdInsertAcUser = new OleDbCommand();
                         _cmdInsertAcUser.Connection = this.con;
-                        foreach (var item in grdWizardMessage.Items)
+                        foreach (var item in grdAccess.Items)
                         {
                             if ((item as csAccessUser).Active != true)
                             {
@@ -328,7 +328,7 @@ namespace SendMessageProject
                                 OleDbCommand _cmdInsert = new OleDbCommand();
                                 _cmdInsert.Connection = this.con;
                                 this.con.Open();
-                                foreach (var item in grdWizardMessage.Items)
+                                foreach (var item in grdAccess.Items)
                                 {
                                     if ((item as csAccessUser).Active != true)
                                     {
@@ -350,11 +350,11 @@ namespace SendMessageProject
                                 this.txtUserPass.Password = "";
                                 this.txtUserPassRepeat.Password = "";
                                 this.txtTell.Text = "";
-                                foreach (var item in grdWizardMessage.Items)
+                                foreach (var item in grdAccess.Items)
                                 {
                                     (item as csAccessUser).Active = true;
                                 }
-                                grdWizardMessage.Items.Refresh();
+                                grdAccess.Items.Refresh();
                             }
                             else
                             {
