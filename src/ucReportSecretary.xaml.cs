@@ -129,11 +129,11 @@ namespace SendMessageProject
                     tbi.Content = ucedit;
                     radpanelbaritemSecretary.Visibility = Visibility.Visible;
                     radpanelbaritemSecretary.IsExpanded = true;
-                    ucRemoveTabItem ucremote = new ucRemoveTabItem(tbcMain, tbi,radpanelbaritemSecretary);
-                    ucremote.lblName.Text = (lstEditMessage.SelectedItem as Classes.csecretary).name;
+                    ucRemoveTabItem ucremove = new ucRemoveTabItem(tbcMain, tbi,radpanelbaritemSecretary);
+                    ucremove.lblName.Text = (lstEditMessage.SelectedItem as Classes.csecretary).name;
                     tbi.VerticalAlignment = VerticalAlignment.Center;
                     tbi.HorizontalAlignment = HorizontalAlignment.Center;
-                    tbi.Header = ucremote;
+                    tbi.Header = ucremove;
                     tbi.IsSelected = true;
                     tbcMain.Items.Add(tbi);
                 }
