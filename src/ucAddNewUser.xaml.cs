@@ -416,7 +416,7 @@ namespace SendMessageProject
         {
             try
             {
-                int test = Convert.ToInt32(e.Text);
+                Convert.ToInt32(e.Text);
             }
             catch (Exception)
             {

@@ -320,7 +320,6 @@ namespace SendMessageProject
                         rdbBank.IsChecked = true;
                         txtFixedPass.Text =lstAdmin.Psw.Substring(5);
                         string[] arr = lstAdmin.BankId.Split(',');
-                        string locatorArrlenght = (arr.Length).ToString();
                         var Banks = Asan.BankName.GetBankNames(lstAdmin.Path + "\\");
                         lstBank.Clear();
                         foreach (Asan.BankName obj in Banks)

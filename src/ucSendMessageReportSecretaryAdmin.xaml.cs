@@ -282,7 +282,7 @@ namespace SendMessageProject
             // is never reached.
             if (File.Exists(winLoginUserNamePass.Direct + @"\Help\SendReportSecretaryAdmin.exe"))
             {
-                Process process = Process.Start(winLoginUserNamePass.Direct + @"\Help\SendReportSecretaryAdmin.exe");
+                Process.Start(winLoginUserNamePass.Direct + @"\Help\SendReportSecretaryAdmin.exe");
             }
             else
                 MessageBox.Show("فایل مربوط به فیلم آموزشی موجود نمی باشد", "خطا");

@@ -104,8 +104,6 @@ namespace SendMessageProject
                     {
                         using (DataClasses1DataContext db = new DataClasses1DataContext(conn))
                         {
-                            var tables = db.Mapping.GetTables()
-       .Select(p => p.TableName.Substring(p.TableName.IndexOf('.') + 1));
 
 
                             // Each query throws when this database lacks the mapped table or its

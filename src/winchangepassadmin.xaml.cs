@@ -164,7 +164,7 @@ namespace SendMessageProject
         {
             try
             {
-                int aa = Convert.ToInt32(e.Text);
+                Convert.ToInt32(e.Text);
             }
             catch (Exception)
             {
