@@ -163,8 +163,7 @@ namespace SendMessageProject
 
             // Names are compared exactly, case included; with duplicate names the first row in
             // table order wins, and an unknown name gives null.
-            var PathAsan = lstgrp.Where(p => p.Name == AsanGroupNameM).Select(z => z.Path).FirstOrDefault()?.ToString();
-            return PathAsan;
+            return lstgrp.Where(p => p.Name == AsanGroupNameM).Select(z => z.Path).FirstOrDefault();
         }
 
         /// <summary>
@@ -300,8 +299,8 @@ namespace SendMessageProject
                         if (!(item.Mobile.Length < 11))
                         {
                             for (int l = 0; l < 11; l++)
-                                if (Char.IsDigit(item.Mobile.ToString()[l]))
-                                    Mobaile1 = Mobaile1 + item.Mobile.ToString()[l];
+                                if (Char.IsDigit(item.Mobile[l]))
+                                    Mobaile1 = Mobaile1 + item.Mobile[l];
                         }
                     }
                     else
@@ -330,8 +329,8 @@ namespace SendMessageProject
                         if (!(item.Tell2.Length < 11))
                         {
                             for (int l = 0; l < 11; l++)
-                                if (Char.IsDigit(item.Tell2.ToString()[l]))
-                                    Tellephone = Tellephone + item.Tell2.ToString()[l];
+                                if (Char.IsDigit(item.Tell2[l]))
+                                    Tellephone = Tellephone + item.Tell2[l];
                         }
                     }
                     else
@@ -359,7 +358,7 @@ namespace SendMessageProject
                     // fixed settled label, and a null BirthDate or DateSar falls back to the
                     // current time as "yyyy-MM-dd hh:mm tt", which under en-US is a 12-hour clock
                     // with AM or PM. A Code that is not a whole number throws.
-                    lstWizard.Add(new csWizardMessage(Convert.ToInt32(item.Code == null ? "0" : item.Code), Convert.ToInt32(item.Code == null ? "0" : item.Code), (item.CustomerName == null ? "" : item.CustomerName.ToString()),
+                    lstWizard.Add(new csWizardMessage(Convert.ToInt32(item.Code == null ? "0" : item.Code), Convert.ToInt32(item.Code == null ? "0" : item.Code), (item.CustomerName == null ? "" : item.CustomerName),
                             Tellephone, Mobaile1, Mobile2, s, (ReadyM.Vaziat == null ? "تسویه" : ReadyM.Vaziat), (ReadyM.Message == null ? "" : ReadyM.Message),
                             Row = Row + 1, true, (item.BirthDate == null ? DateTime.Now.ToString("yyyy-MM-dd hh:mm tt") : item.BirthDate), (item.SendTime == null ? "" : item.SendTime), item.DayAndYesterDay, item.BirthDateBool,
                             item.Doc, (item.DateSar == null ? DateTime.Now.ToString("yyyy-MM-dd hh:mm tt") : item.DateSar)));

@@ -58,7 +58,7 @@ namespace SendMessageProject
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
         }
         /// <summary>
@@ -186,7 +186,7 @@ namespace SendMessageProject
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString(), "خطا");
+                    MessageBox.Show(ex.Message, "خطا");
                 }
             }
         }
@@ -238,7 +238,7 @@ namespace SendMessageProject
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "خطا");
+                MessageBox.Show(ex.Message, "خطا");
             }
             finally
             {

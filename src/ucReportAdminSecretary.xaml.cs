@@ -47,7 +47,7 @@ namespace SendMessageProject
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "خطا");
+                MessageBox.Show(ex.Message, "خطا");
             }
         }
 
@@ -86,7 +86,7 @@ namespace SendMessageProject
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "خطا");
+                MessageBox.Show(ex.Message, "خطا");
             }
         }
 

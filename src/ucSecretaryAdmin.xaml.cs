@@ -97,7 +97,7 @@ namespace SendMessageProject
                         // case does not matter.
                         if (Regex.IsMatch(openDlg.SelectedPath.ToLower(), @"(?:(asan6\\))"))
                         {
-                            txtPath.Text = openDlg.SelectedPath.ToString();
+                            txtPath.Text = openDlg.SelectedPath;
                         }
                         else
                         {
