@@ -224,8 +224,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string yyy = "خطای شماره 101100";
-                MessageBox.Show(yyy + eek, "خطا");
+                MessageBox.Show("خطای شماره 101100" + eek, "خطا");
             }
         }
         //============================================================
@@ -297,8 +296,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================/
@@ -333,8 +331,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================/
@@ -369,8 +366,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================
@@ -406,8 +402,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -442,8 +437,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -478,8 +472,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string yyy = "خطای شماره 101100";
-                MessageBox.Show(yyy + eek, "خطا");
+                MessageBox.Show("خطای شماره 101100" + eek, "خطا");
             }
         }
         //============================================================
@@ -514,8 +507,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -585,8 +577,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -701,8 +692,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101150";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101150" + eek, "خطا");
             }
         }
         //============================================================
@@ -774,8 +764,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -810,8 +799,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101093";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101093" + eek, "خطا");
             }
         }
         //============================================================
@@ -846,8 +834,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101094";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101094" + eek, "خطا");
             }
         }
         //============================================================
@@ -878,8 +865,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101095";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101095" + eek, "خطا");
                 return false;
             }
         }
@@ -900,8 +886,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101096";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101096" + eek, "خطا");
             }
         }
         //============================================================
@@ -921,8 +906,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101097";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101097" + eek, "خطا");
             }
         }
         //============================================================
@@ -957,8 +941,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101098";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101098" + eek, "خطا");
             }
         }
         //============================================================
@@ -993,8 +976,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101099";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101099" + eek, "خطا");
             }
         }
         //============================================================
@@ -1029,8 +1011,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string yyy = "خطای شماره 101100";
-                MessageBox.Show(yyy + eek, "خطا");
+                MessageBox.Show("خطای شماره 101100" + eek, "خطا");
             }
         }
         //============================================================
@@ -1071,8 +1052,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101101";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101101" + eek, "خطا");
             }
         }
         //============================================================
@@ -1107,8 +1087,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================
@@ -1143,8 +1122,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101105";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101105" + eek, "خطا");
             }
         }
         //============================================================
@@ -1179,8 +1157,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101106";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101106" + eek, "خطا");
             }
         }
         //============================================================
@@ -1211,8 +1188,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101108";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101108" + eek, "خطا");
                 return false;
             }
 
