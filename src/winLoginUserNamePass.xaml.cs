@@ -212,7 +212,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -284,7 +284,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -319,7 +319,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -354,7 +354,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -390,7 +390,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -425,7 +425,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -460,7 +460,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -495,7 +495,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -530,7 +530,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -565,7 +565,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -600,7 +600,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -635,7 +635,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -680,7 +680,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -715,7 +715,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -752,7 +752,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -787,7 +787,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -822,7 +822,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -929,7 +929,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -964,7 +964,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -999,7 +999,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1040,7 +1040,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1075,7 +1075,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1110,7 +1110,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1145,7 +1145,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
