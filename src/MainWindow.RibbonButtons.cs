@@ -98,8 +98,7 @@ namespace SendMessageProject
                     string lst_message2 = "";
                     string _Type = "";
                     string _Name = "";
-                    string lstMessage = MessageList;
-                    newLst_message = lstMessage.Replace("[code]", drvAsan.Row.ItemArray[1].ToString());
+                    newLst_message = MessageList.Replace("[code]", drvAsan.Row.ItemArray[1].ToString());
                     lst_message2 = newLst_message;
 
 
