@@ -32,7 +32,6 @@ namespace SendMessageProject
             flag = false;
         }
 
-        // Overloading
         public ucSecretaryAdmin(csSecretaryAdmin _lstAdmin)
         {
             InitializeComponent();
