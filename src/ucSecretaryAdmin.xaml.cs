@@ -32,7 +32,6 @@ namespace SendMessageProject
             flag = false;
         }
 
-        // Overloading
         public ucSecretaryAdmin(csSecretaryAdmin _lstAdmin)
         {
             InitializeComponent();
@@ -97,7 +96,7 @@ namespace SendMessageProject
                         // case does not matter.
                         if (Regex.IsMatch(openDlg.SelectedPath.ToLower(), @"(?:(asan6\\))"))
                         {
-                            txtPath.Text = openDlg.SelectedPath.ToString();
+                            txtPath.Text = openDlg.SelectedPath;
                         }
                         else
                         {
@@ -320,7 +319,6 @@ namespace SendMessageProject
                         rdbBank.IsChecked = true;
                         txtFixedPass.Text =lstAdmin.Psw.Substring(5);
                         string[] arr = lstAdmin.BankId.Split(',');
-                        string locatorArrlenght = (arr.Length).ToString();
                         var Banks = Asan.BankName.GetBankNames(lstAdmin.Path + "\\");
                         lstBank.Clear();
                         foreach (Asan.BankName obj in Banks)

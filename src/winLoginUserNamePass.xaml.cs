@@ -212,7 +212,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -224,8 +224,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string yyy = "خطای شماره 101100";
-                MessageBox.Show(yyy + eek, "خطا");
+                MessageBox.Show("خطای شماره 101100" + eek, "خطا");
             }
         }
         //============================================================
@@ -285,7 +284,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -297,8 +296,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================/
@@ -321,7 +319,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -333,8 +331,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================/
@@ -357,7 +354,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -369,8 +366,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================
@@ -394,7 +390,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -406,8 +402,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -430,7 +425,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -442,8 +437,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -466,7 +460,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -478,8 +472,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string yyy = "خطای شماره 101100";
-                MessageBox.Show(yyy + eek, "خطا");
+                MessageBox.Show("خطای شماره 101100" + eek, "خطا");
             }
         }
         //============================================================
@@ -502,7 +495,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -514,8 +507,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -538,7 +530,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -573,7 +565,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -585,8 +577,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -609,7 +600,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -644,7 +635,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -689,7 +680,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -701,8 +692,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101150";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101150" + eek, "خطا");
             }
         }
         //============================================================
@@ -725,7 +715,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -762,7 +752,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -774,8 +764,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101092";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101092" + eek, "خطا");
             }
         }
         //============================================================
@@ -798,7 +787,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -810,8 +799,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101093";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101093" + eek, "خطا");
             }
         }
         //============================================================
@@ -834,7 +822,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -846,8 +834,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101094";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101094" + eek, "خطا");
             }
         }
         //============================================================
@@ -878,8 +865,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101095";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101095" + eek, "خطا");
                 return false;
             }
         }
@@ -900,8 +886,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101096";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101096" + eek, "خطا");
             }
         }
         //============================================================
@@ -921,8 +906,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101097";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101097" + eek, "خطا");
             }
         }
         //============================================================
@@ -945,7 +929,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -957,8 +941,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101098";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101098" + eek, "خطا");
             }
         }
         //============================================================
@@ -981,7 +964,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -993,8 +976,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101099";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101099" + eek, "خطا");
             }
         }
         //============================================================
@@ -1017,7 +999,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1029,8 +1011,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string yyy = "خطای شماره 101100";
-                MessageBox.Show(yyy + eek, "خطا");
+                MessageBox.Show("خطای شماره 101100" + eek, "خطا");
             }
         }
         //============================================================
@@ -1059,7 +1040,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1071,8 +1052,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101101";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101101" + eek, "خطا");
             }
         }
         //============================================================
@@ -1095,7 +1075,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1107,8 +1087,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101102";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101102" + eek, "خطا");
             }
         }
         //============================================================
@@ -1131,7 +1110,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1143,8 +1122,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101105";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101105" + eek, "خطا");
             }
         }
         //============================================================
@@ -1167,7 +1145,7 @@ namespace SendMessageProject
                 }
                 catch (OleDbException eek)
                 {
-                    MessageBox.Show("Database Error:" + eek.Message.ToString());
+                    MessageBox.Show("Database Error:" + eek.Message);
                 }
                 finally
                 {
@@ -1179,8 +1157,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101106";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101106" + eek, "خطا");
             }
         }
         //============================================================
@@ -1211,8 +1188,7 @@ namespace SendMessageProject
             }
             catch (Exception eek)
             {
-                string zzz = "خطای شماره 101108";
-                MessageBox.Show(zzz + eek, "خطا");
+                MessageBox.Show("خطای شماره 101108" + eek, "خطا");
                 return false;
             }
 

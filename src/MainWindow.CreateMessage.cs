@@ -163,8 +163,7 @@ namespace SendMessageProject
 
             // Names are compared exactly, case included; with duplicate names the first row in
             // table order wins, and an unknown name gives null.
-            var PathAsan = lstgrp.Where(p => p.Name == AsanGroupNameM).Select(z => z.Path).FirstOrDefault()?.ToString();
-            return PathAsan;
+            return lstgrp.Where(p => p.Name == AsanGroupNameM).Select(z => z.Path).FirstOrDefault();
         }
 
         /// <summary>
@@ -300,8 +299,8 @@ namespace SendMessageProject
                         if (!(item.Mobile.Length < 11))
                         {
                             for (int l = 0; l < 11; l++)
-                                if (Char.IsDigit(item.Mobile.ToString()[l]))
-                                    Mobaile1 = Mobaile1 + item.Mobile.ToString()[l];
+                                if (Char.IsDigit(item.Mobile[l]))
+                                    Mobaile1 = Mobaile1 + item.Mobile[l];
                         }
                     }
                     else
@@ -330,8 +329,8 @@ namespace SendMessageProject
                         if (!(item.Tell2.Length < 11))
                         {
                             for (int l = 0; l < 11; l++)
-                                if (Char.IsDigit(item.Tell2.ToString()[l]))
-                                    Tellephone = Tellephone + item.Tell2.ToString()[l];
+                                if (Char.IsDigit(item.Tell2[l]))
+                                    Tellephone = Tellephone + item.Tell2[l];
                         }
                     }
                     else
@@ -359,7 +358,7 @@ namespace SendMessageProject
                     // fixed settled label, and a null BirthDate or DateSar falls back to the
                     // current time as "yyyy-MM-dd hh:mm tt", which under en-US is a 12-hour clock
                     // with AM or PM. A Code that is not a whole number throws.
-                    lstWizard.Add(new csWizardMessage(Convert.ToInt32(item.Code == null ? "0" : item.Code), Convert.ToInt32(item.Code == null ? "0" : item.Code), (item.CustomerName == null ? "" : item.CustomerName.ToString()),
+                    lstWizard.Add(new csWizardMessage(Convert.ToInt32(item.Code == null ? "0" : item.Code), Convert.ToInt32(item.Code == null ? "0" : item.Code), (item.CustomerName == null ? "" : item.CustomerName),
                             Tellephone, Mobaile1, Mobile2, s, (ReadyM.Vaziat == null ? "تسویه" : ReadyM.Vaziat), (ReadyM.Message == null ? "" : ReadyM.Message),
                             Row = Row + 1, true, (item.BirthDate == null ? DateTime.Now.ToString("yyyy-MM-dd hh:mm tt") : item.BirthDate), (item.SendTime == null ? "" : item.SendTime), item.DayAndYesterDay, item.BirthDateBool,
                             item.Doc, (item.DateSar == null ? DateTime.Now.ToString("yyyy-MM-dd hh:mm tt") : item.DateSar)));
@@ -379,11 +378,11 @@ namespace SendMessageProject
                 {
                     // The token goes at the end of the text with a space on each side, and the
                     // caret moves after it so typing continues from there.
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [Hour] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [Hour] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -411,11 +410,11 @@ namespace SendMessageProject
                 foreach (var item in dkpCenter.Children)
                 {
                     // Same insertion as the hour button, with the date token.
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [Date] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [Date] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -433,18 +432,18 @@ namespace SendMessageProject
                 MessageBox.Show("خطای شماره 101139" + exc, "خطا");
             }
         }
-        private void lblGenderSecretary_Click_1(object sender, RoutedEventArgs e)
+        private void lblDeptorCreditorSecretary_Click_1(object sender, RoutedEventArgs e)
         {
             try
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    // Same insertion as the hour button, with the person-type token.
-                    if (item is ucNewEnemySecretary)
+                    // Same insertion as the hour button, with the debtor/creditor token.
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [P-Type] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [P-Type] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -468,11 +467,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [productName] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [productName] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -498,11 +497,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [feeProduct] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [feeProduct] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -527,11 +526,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [numbersProduct] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [numbersProduct] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -556,11 +555,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [ExistProduct] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [ExistProduct] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -615,11 +614,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [feeProductOne] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [feeProductOne] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
@@ -671,11 +670,11 @@ namespace SendMessageProject
             {
                 foreach (var item in dkpCenter.Children)
                 {
-                    if (item is ucNewEnemySecretary)
+                    if (item is ucNewSecretary)
                     {
-                        (item as ucNewEnemySecretary).txtNewMessage.Text += " [feeProductTwo] ";
-                        (item as ucNewEnemySecretary).txtNewMessage.Focus();
-                        (item as ucNewEnemySecretary).txtNewMessage.Select((item as ucNewEnemySecretary).txtNewMessage.Text.Length, 0);
+                        (item as ucNewSecretary).txtNewMessage.Text += " [feeProductTwo] ";
+                        (item as ucNewSecretary).txtNewMessage.Focus();
+                        (item as ucNewSecretary).txtNewMessage.Select((item as ucNewSecretary).txtNewMessage.Text.Length, 0);
                     }
                     if (item is ucReportSecretary)
                     {
