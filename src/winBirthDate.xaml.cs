@@ -9,7 +9,7 @@ using System.Management;
 namespace SendMessageProject
 {
     /// <summary>
-    /// Interaction logic for winBrithdate.xaml
+    /// Interaction logic for winBirthDate.xaml
     /// </summary>
     /// 
 
