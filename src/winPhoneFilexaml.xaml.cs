@@ -142,8 +142,6 @@ namespace SendMessageProject
                 int count = 0;
                 foreach (var item in ds.Tables["[Group]"].DefaultView)
                 {
-                    System.Data.DataRow dr = (item as System.Data.DataRowView).Row;
-
                     // Column 0 is taken as the group id and column 1 as its name. count gives a
                     // 1-based position.
                     listGroupTell.Add(new csGroup(Convert.ToInt32((item as System.Data.DataRowView).Row.ItemArray[0]), count = count + 1, (item as System.Data.DataRowView).Row.ItemArray[1].ToString()));
@@ -264,7 +262,7 @@ namespace SendMessageProject
                             // i numbers accepted lines from 1. Fields 1-3 are padded like numbers
                             // in btnAdd_Click_1, and fields beyond the line's length become empty
                             // strings.
-                            lstCont.Add(new csContact(true, 0, i = i + 1, 0, "", array[0].ToString(), 0, array.Count() >= 5 ? array[4].ToString() : "", array.Count() >= 6 ? array[5].ToString() : "", array[1].Count() == 10 ? "0" + array[1].ToString() : array[1].ToString(), array.Count() >= 3 ? array[2].Count() == 10 ? "0" + array[2].ToString() : array[2].ToString() : "", array.Count() >= 4 ? array[3].Count() == 10 ? "0" + array[3].ToString() : array[3].ToString() : "", array.Count() >= 7 ? array[6].ToString() : "", Der, array.Count() >= 9 ? array[8].ToString() : "", array.Count() >= 10 ? array[9].ToString() : ""));
+                            lstCont.Add(new csContact(true, 0, i = i + 1, 0, "", array[0], 0, array.Count() >= 5 ? array[4] : "", array.Count() >= 6 ? array[5] : "", array[1].Count() == 10 ? "0" + array[1] : array[1], array.Count() >= 3 ? array[2].Count() == 10 ? "0" + array[2] : array[2] : "", array.Count() >= 4 ? array[3].Count() == 10 ? "0" + array[3] : array[3] : "", array.Count() >= 7 ? array[6] : "", Der, array.Count() >= 9 ? array[8] : "", array.Count() >= 10 ? array[9] : ""));
                         }
 
                         else if (array.Count() == 1)
@@ -272,9 +270,8 @@ namespace SendMessageProject
                             DateTime tarikh;
                             // A line with a single field is treated as just a phone number, with
                             // the default date at midnight.
-                            DateTime dt = new DateTime(1301, 1, 1, new PersianCalendar());
-                            tarikh = Convert.ToDateTime(dt);
-                            lstCont.Add(new csContact(true, 0, i = i + 1, 0, "", "", 0, "", "", array[0].Count() == 10 ? "0" + array[0].ToString() : array[0].ToString(), "", "", "", tarikh, "", ""));
+                            tarikh = new DateTime(1301, 1, 1, new PersianCalendar());
+                            lstCont.Add(new csContact(true, 0, i = i + 1, 0, "", "", 0, "", "", array[0].Count() == 10 ? "0" + array[0] : array[0], "", "", "", tarikh, "", ""));
                         }
                     }
 
