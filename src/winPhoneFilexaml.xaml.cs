@@ -39,9 +39,9 @@ namespace SendMessageProject
             winLoad winLoading = new winLoad();
             try
             {
-                if (lstWizardMessage.ItemsSource != null)
+                if (lstContacts.ItemsSource != null)
                     {
-                        List<csContact> s = (lstWizardMessage.ItemsSource as List<csContact>).Where(p => p.Active == true).ToList();
+                        List<csContact> s = (lstContacts.ItemsSource as List<csContact>).Where(p => p.Active == true).ToList();
                        
                         if (s.Count > 0)
                         {
@@ -160,7 +160,7 @@ namespace SendMessageProject
         private void cmbGroupName_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
         {
             // Saving needs both a group and a loaded file. A file load calls this too.
-            if (cmbGroupName.SelectedIndex != -1 && lstWizardMessage.ItemsSource != null)
+            if (cmbGroupName.SelectedIndex != -1 && lstContacts.ItemsSource != null)
             {
                 btnAdd.IsEnabled = true;
             }
@@ -276,8 +276,8 @@ namespace SendMessageProject
                     }
 
                     // Each import replaces the previous rows rather than appending to them.
-                    lstWizardMessage.ItemsSource = null;
-                    lstWizardMessage.ItemsSource = lstCont;
+                    lstContacts.ItemsSource = null;
+                    lstContacts.ItemsSource = lstCont;
                     cmbGroupName_SelectionChanged_1(null, null);
                 }
             }
