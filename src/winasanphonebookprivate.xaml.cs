@@ -46,11 +46,11 @@ namespace SendMessageProject
         /// Fills the grid from the phone book folder, adding a trailing backslash to the path. On
         /// any exception the grid keeps a null ItemsSource, which keeps btnAdd disabled.
         /// </summary>
-        private void lstWizardMessage_Loaded_1(object sender, RoutedEventArgs e)
+        private void lstContacts_Loaded_1(object sender, RoutedEventArgs e)
         {
             try
             {
-                lstWizardMessage.ItemsSource = null;
+                lstContacts.ItemsSource = null;
                 list.Clear();
                 List<Asan.Phone> ListPhone = Asan.Phone.Get_Phone(Properties.Settings.Default.AsanPath.ToString() + "\\");
 
@@ -64,8 +64,8 @@ namespace SendMessageProject
                                        item.Name, item.Tel, item.Fax, item.Address,item.Zip,item.Fale,item.Gare));
                 }
 
-                lstWizardMessage.ItemsSource = null;
-                lstWizardMessage.ItemsSource = list;
+                lstContacts.ItemsSource = null;
+                lstContacts.ItemsSource = list;
             }
             catch(Exception)
             {
@@ -98,12 +98,12 @@ namespace SendMessageProject
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
 
-                if (lstWizardMessage.ItemsSource != null)
+                if (lstContacts.ItemsSource != null)
                 {
 
                     // Only checked rows are imported. The cast relies on ItemsSource being the
                     // List set in the Loaded handler.
-                    List<csAsanPrivatePhone> csAsanPhoneList =  (lstWizardMessage.ItemsSource as List<csAsanPrivatePhone>).Where(p => p.Active == true).ToList();
+                    List<csAsanPrivatePhone> csAsanPhoneList =  (lstContacts.ItemsSource as List<csAsanPrivatePhone>).Where(p => p.Active == true).ToList();
                     if (csAsanPhoneList.Count > 0)
                     {
                         if (MessageBox.Show("آیا می خواهید اشخاص به دفتر تلفن اختصاصی اضافه شوند", "", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
@@ -244,7 +244,7 @@ namespace SendMessageProject
             try
             {
                 // Adding needs both a chosen group and a grid that loaded successfully.
-                if (cmbGroupName.SelectedIndex != -1 && lstWizardMessage.ItemsSource != null)
+                if (cmbGroupName.SelectedIndex != -1 && lstContacts.ItemsSource != null)
                 {
 
                     btnAdd.IsEnabled = true;
@@ -315,9 +315,9 @@ namespace SendMessageProject
         {
             // The null checks cover calls made during InitializeComponent, because the XAML marks
             // this box as checked before the grid has a source.
-            if (lstWizardMessage != null && lstWizardMessage.ItemsSource != null)
+            if (lstContacts != null && lstContacts.ItemsSource != null)
             {
-                foreach (object dr in lstWizardMessage.ItemsSource)
+                foreach (object dr in lstContacts.ItemsSource)
                 {
                     if (!(dr as csAsanPrivatePhone).Active)
                     {
@@ -326,15 +326,15 @@ namespace SendMessageProject
                 }
 
                 // Redraws the rows so their checkboxes show the new Active values.
-                lstWizardMessage.Items.Refresh();
+                lstContacts.Items.Refresh();
             }
         }
 
         private void chkAutoRead_Unchecked_1(object sender, RoutedEventArgs e)
         {
-            if (lstWizardMessage != null && lstWizardMessage.ItemsSource != null)
+            if (lstContacts != null && lstContacts.ItemsSource != null)
             {
-                foreach (object dr in lstWizardMessage.ItemsSource)
+                foreach (object dr in lstContacts.ItemsSource)
                 {
 
                     if ((dr as csAsanPrivatePhone).Active)
@@ -343,7 +343,7 @@ namespace SendMessageProject
                     }
 
                 }
-                lstWizardMessage.Items.Refresh();
+                lstContacts.Items.Refresh();
             }
         }
 
