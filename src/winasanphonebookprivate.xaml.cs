@@ -311,7 +311,7 @@ namespace SendMessageProject
             this.imgLargeHelp.Visibility = System.Windows.Visibility.Hidden;
         }
 
-        private void chkAutoRead_Checked_1(object sender, RoutedEventArgs e)
+        private void chkCheck_Checked_1(object sender, RoutedEventArgs e)
         {
             // The null checks cover calls made during InitializeComponent, because the XAML marks
             // this box as checked before the grid has a source.
@@ -330,7 +330,7 @@ namespace SendMessageProject
             }
         }
 
-        private void chkAutoRead_Unchecked_1(object sender, RoutedEventArgs e)
+        private void chkCheck_Unchecked_1(object sender, RoutedEventArgs e)
         {
             if (lstContacts != null && lstContacts.ItemsSource != null)
             {
