@@ -217,9 +217,9 @@ namespace SendMessageProject
                 foreach (DataRowView drv in dtsphone.Tables["[Group]"].DefaultView)
                 {
                     listGroupTell.Add(new csGroup(
-                                                    Convert.ToInt32((drv as DataRowView).Row.ItemArray[0]),
+                                                    Convert.ToInt32(drv.Row.ItemArray[0]),
                                                     i += 1,
-                                                    (drv as DataRowView).Row.ItemArray[1].ToString(),
+                                                    drv.Row.ItemArray[1].ToString(),
                                                    null
                                                     ));
                 }
