@@ -181,8 +181,6 @@ namespace SendMessageProject
                 listGroupTell.Clear();
                 foreach (var item in ds.Tables["[Group]"].DefaultView)
                 {
-                    DataRow infor = (item as DataRowView).Row;
-
                     // Column 0 is the group id and column 1 its name. cnt gives each group a
                     // 1-based position.
                     listGroupTell.Add(new csGroup(Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, (item as DataRowView).Row.ItemArray[1].ToString(), null));
@@ -542,7 +540,7 @@ namespace SendMessageProject
                     List<csGroup> listG = new List<csGroup>();
 
 
-                    OleDbCommand cmdS = new OleDbCommand(string.Format("select * from [Groups] ", 0), contel);
+                    OleDbCommand cmdS = new OleDbCommand("select * from [Groups] ", contel);
                     contel.Open();
                     OleDbDataReader readerG = cmdS.ExecuteReader();
                     while (readerG.Read())
@@ -588,8 +586,6 @@ namespace SendMessageProject
                       
                         if (dt.Any())
                         {
-                            string ghh = (item as DataRowView).Row.ItemArray[7].ToString();
-
                             if ((item as DataRowView).Row.ItemArray[7].ToString() != "" && (item as DataRowView).Row.ItemArray[7].ToString()!=null)
                             {
                                 // The old date is a Persian yyyyMMdd string. Characters 0-3 are
@@ -601,7 +597,7 @@ namespace SendMessageProject
                             // through Convert.ToInt32.
                             if ((item as DataRowView).Row.ItemArray[3].ToString() != "")
                             {
-                                contact.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, Group1.Where(P => P.groupname == aaaa).FirstOrDefault().groupname.ToString(), (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), Convert.ToDateTime(dds), (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
+                                contact.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, Group1.Where(P => P.groupname == aaaa).FirstOrDefault().groupname, (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), dds, (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
                             }
                         }
                     }
@@ -620,7 +616,7 @@ namespace SendMessageProject
                         // date is formatted while the thread is still on en-US, so it is stored in
                         // Gregorian form, like a contact saved by hand.
                         SetParameters(cmdM,
-                            Convert.ToInt32(Group1.Where(P => P.groupname == a.GroupName).FirstOrDefault().id), a.fullname, a.mahiat!=0?a.mahiat:0, a.website, a.email, a.mob1, a.mob2, a.tell, a.fax, a.birthdate.ToString("yyyy-MM-dd hh:mm tt"), a.postalcode, a.address);
+                            Group1.Where(P => P.groupname == a.GroupName).FirstOrDefault().id, a.fullname, a.mahiat!=0?a.mahiat:0, a.website, a.email, a.mob1, a.mob2, a.tell, a.fax, a.birthdate.ToString("yyyy-MM-dd hh:mm tt"), a.postalcode, a.address);
                         cmdM.ExecuteNonQuery();
                     }
                     cons.Close();
@@ -651,7 +647,7 @@ namespace SendMessageProject
             {
                 List<csGroup> listGroup = new List<csGroup>();
                 OleDbConnection con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
-                OleDbCommand cmd = new OleDbCommand(string.Format("select * from [Group] ", 0), con);
+                OleDbCommand cmd = new OleDbCommand("select * from [Group] ", con);
                 con.Open();
                 OleDbDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
