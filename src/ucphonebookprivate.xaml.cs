@@ -465,8 +465,8 @@ namespace SendMessageProject
                 // folder under winLoginUserNamePass.Direct. Otherwise only a message is shown.
                 if (File.Exists(winLoginUserNamePass.Direct + @"\Help\" + @"CreatePhoneBookPrivate.exe"))
                 {
-                    Help oHelb = new Help("فیلم آموزشی ساخت دفتر تلفن اختصاصی", "CreatePhoneBookPrivate.exe");
-                    oHelb.ShowDialog();
+                    Help oHelp = new Help("فیلم آموزشی ساخت دفتر تلفن اختصاصی", "CreatePhoneBookPrivate.exe");
+                    oHelp.ShowDialog();
                 }
                 else
                 {
@@ -522,8 +522,8 @@ namespace SendMessageProject
                 {
                     // The old installation's contacts and groups are read from ReceiveSMS.mdb
                     // inside the chosen folder.
-                    string connectio = @"Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=YOUR_DB_PASSWORD;Data Source=" + file.SelectedPath + "\\ReceiveSMS.mdb;";
-                    contel = new OleDbConnection(connectio);
+                    string oldConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=YOUR_DB_PASSWORD;Data Source=" + file.SelectedPath + "\\ReceiveSMS.mdb;";
+                    contel = new OleDbConnection(oldConnectionString);
                     cons = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
 
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
@@ -557,9 +557,9 @@ namespace SendMessageProject
                     cons.Open();
                     foreach (var item in listG)
                     {
-                        var hh = Group1.Where(P => P.groupname == item.groupname);
+                        var sameNameGroups = Group1.Where(P => P.groupname == item.groupname);
                         // Old groups with an empty name are skipped as well.
-                        if (!(hh.Any()) && item.groupname != "")
+                        if (!(sameNameGroups.Any()) && item.groupname != "")
                         {
                             OleDbCommand cmdT = new OleDbCommand("INSERT INTO [Group](FullName) Values (?) ", cons);
                             SetParameters(cmdT, item.groupname);
@@ -581,10 +581,10 @@ namespace SendMessageProject
                         DateTime dds = new DateTime(1301, 1, 1, 12, 0, 0, new PersianCalendar());
                         // Column 8 of an old contact is its group id in the old database, and
                         // listG turns it into a group name.
-                        string aaaa = (listG.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault()?.groupname;
-                        var dt =  Group1.Where(P => P.groupname == aaaa);
+                        string oldGroupName = (listG.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault()?.groupname;
+                        var matchingGroups =  Group1.Where(P => P.groupname == oldGroupName);
                       
-                        if (dt.Any())
+                        if (matchingGroups.Any())
                         {
                             if ((item as DataRowView).Row.ItemArray[7].ToString() != "" && (item as DataRowView).Row.ItemArray[7].ToString()!=null)
                             {
@@ -597,7 +597,7 @@ namespace SendMessageProject
                             // through Convert.ToInt32.
                             if ((item as DataRowView).Row.ItemArray[3].ToString() != "")
                             {
-                                contact.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, Group1.Where(P => P.groupname == aaaa).FirstOrDefault().groupname, (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), dds, (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
+                                contact.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, Group1.Where(P => P.groupname == oldGroupName).FirstOrDefault().groupname, (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), dds, (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
                             }
                         }
                     }
