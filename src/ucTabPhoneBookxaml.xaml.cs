@@ -98,7 +98,7 @@ namespace SendMessageProject
                 txtMob2.Text = lstContact.mob2;
                 txtTell.Text = lstContact.tell;
                 txtFax.Text = lstContact.fax;
-                dtpDateSet.SelectedDateTime = lstContact.birthdate;
+                dtpBirthDate.SelectedDateTime = lstContact.birthdate;
                 txtEmail.Text = lstContact.email;
                 txtPostalCode.Text = lstContact.postalcode;
                 txtAdreess.Text = lstContact.address;
@@ -251,10 +251,10 @@ namespace SendMessageProject
                 else { mahiat = (int)en_mahiat.شرکت; }
 
                 string sqlTime;
-                if (dtpDateSet.SelectedDateTime != null)
+                if (dtpBirthDate.SelectedDateTime != null)
                 {
                     // "hh:mm tt" is a 12-hour clock, so midnight is written as "12:00 AM".
-                    sqlTime = dtpDateSet.SelectedDateTime.Value.ToString("yyyy-MM-dd hh:mm tt");
+                    sqlTime = dtpBirthDate.SelectedDateTime.Value.ToString("yyyy-MM-dd hh:mm tt");
                 }
                 else
                 {

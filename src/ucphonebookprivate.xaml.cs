@@ -252,7 +252,7 @@ namespace SendMessageProject
                 txtMob2.Text = "";
                 txtTell.Text = "";
                 txtFax.Text = "";
-                dtpDateSet.SelectedDateTime = null;
+                dtpBirthDate.SelectedDateTime = null;
                 txtPostalCode.Text = "";
                 txtAdreess.Text = "";
             }
@@ -296,9 +296,9 @@ namespace SendMessageProject
                 // March 1922 date at 12:00 PM.
                 DateTime ds = new DateTime(1301, 1, 1, 12, 0, 0, new PersianCalendar());
                 string dss = ds.ToString("yyyy-MM-dd hh:mm tt");
-                if (dtpDateSet.SelectedDateTime.HasValue)
+                if (dtpBirthDate.SelectedDateTime.HasValue)
                 {
-                    dss = dtpDateSet.SelectedDateTime.Value.ToString("yyyy-MM-dd hh:mm tt");
+                    dss = dtpBirthDate.SelectedDateTime.Value.ToString("yyyy-MM-dd hh:mm tt");
                 }
 
                 con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
