@@ -71,25 +71,19 @@ namespace SendMessageProject
                             // Checking the radio runs its Checked handler first. txtName is still
                             // empty at that point, so only the picture changes.
                             rdbMale.IsChecked = true;
-                            string s = "";
-                            s = txtFullName.Text;
-                            txtName.Text = s;
+                            txtName.Text = txtFullName.Text;
                             break;
                         }
                     case (int)en_mahiat.زن:
                         {
                             rdbFemale.IsChecked = true;
-                            string s = "";
-                            s = txtFullName.Text;
-                            txtName.Text = s;
+                            txtName.Text = txtFullName.Text;
                             break;
                         }
                     case (int)en_mahiat.شرکت:
                         {
                             rdbCompany.IsChecked = true;
-                            string s = "";
-                            s = txtFullName.Text;
-                            txtName.Text = s;
+                            txtName.Text = txtFullName.Text;
                             break;
                         }
                 }
@@ -125,7 +119,6 @@ namespace SendMessageProject
                 int count = 0;
                 foreach (var item in ds.Tables["[Group]"].DefaultView)//پر کردن لیست گروه از طریق دیتابیس
                 {
-                    DataRow di = (item as DataRowView).Row;
                     // Column 0 is read as the group id and column 1 as its name. count gives each
                     // group a 1-based running index in table order.
                     listGroupTell.Add(new csGroup(Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), count = count + 1, (item as DataRowView).Row.ItemArray[1].ToString(), null));
@@ -133,12 +126,12 @@ namespace SendMessageProject
 
                 foreach (var item in listGroupTell)//بر کردن کمبوباکس
                 {
-                    cmbGroupName.Items.Add(new ComboBoxItem() { Content = item.groupname.ToString(), Tag = item.id.ToString() });
+                    cmbGroupName.Items.Add(new ComboBoxItem() { Content = item.groupname, Tag = item.id.ToString() });
                 }
                 // This selects the item whose tag equals the contact's group id. If no group
                 // matches, nothing is selected.
                 foreach (ComboBoxItem item in cmbGroupName.Items)
-                { if (Convert.ToInt32(item.Tag) == Convert.ToInt32(lstContact.groupid)) { cmbGroupName.SelectedItem = item; } }//انتخاب آیتم مورد نظر برای کمبوباکس
+                { if (Convert.ToInt32(item.Tag) == lstContact.groupid) { cmbGroupName.SelectedItem = item; } }//انتخاب آیتم مورد نظر برای کمبوباکس
             }
             catch (Exception er)
             {
@@ -244,7 +237,6 @@ namespace SendMessageProject
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
                 int mahiat = 0;
-                DateTime today = DateTime.Now;
 
                 if (rdbMale.IsChecked.Value) { mahiat = (int)en_mahiat.مرد; }
                 else if (rdbFemale.IsChecked.Value) { mahiat = (int)en_mahiat.زن; }
@@ -260,8 +252,7 @@ namespace SendMessageProject
                 {
                     // With no birth date picked, a fixed placeholder of 1 Farvardin 1301 in the
                     // Persian calendar is stored instead of a null.
-                    DateTime third = new DateTime(1301, 1, 1, new System.Globalization.PersianCalendar());
-                    sqlTime = third.ToString("yyyy-MM-dd hh:mm tt");
+                    sqlTime = new DateTime(1301, 1, 1, new System.Globalization.PersianCalendar()).ToString("yyyy-MM-dd hh:mm tt");
                 }
                 // OLE DB binds these question marks by position, not by name, so the AddWithValue
                 // calls below must stay in exactly this column order, with the id last.
@@ -282,7 +273,7 @@ namespace SendMessageProject
                 cmd.Parameters.AddWithValue("@BirthDate", sqlTime);
                 cmd.Parameters.AddWithValue("@PostalCode", txtPostalCode.Text);
                 cmd.Parameters.AddWithValue("@Address", txtAdreess.Text);
-                cmd.Parameters.AddWithValue("@id", Convert.ToInt32(lstContact.id.ToString()));
+                cmd.Parameters.AddWithValue("@id", lstContact.id);
                 con.Open();
                 cmd.ExecuteNonQuery();
                 MessageBox.Show("تغییرات اعمال شد");
@@ -325,7 +316,7 @@ namespace SendMessageProject
             {
                 // Text that does not parse as an Int32 is rejected. For a single keystroke, that
                 // lets only digits through, so spaces, letters and signs are all refused.
-                Convert.ToInt32(e.Text.ToString());
+                Convert.ToInt32(e.Text);
             }
             catch
             {
@@ -338,7 +329,7 @@ namespace SendMessageProject
             //با این بخش مجاز به وارد کردن عدد می باشیم
             try
             {
-                Convert.ToInt32(e.Text.ToString());
+                Convert.ToInt32(e.Text);
             }
             catch
             {
@@ -351,7 +342,7 @@ namespace SendMessageProject
             //با این بخش مجاز به وارد کردن عدد می باشیم
             try
             {
-                Convert.ToInt32(e.Text.ToString());
+                Convert.ToInt32(e.Text);
             }
             catch
             {
@@ -365,7 +356,7 @@ namespace SendMessageProject
             //با این بخش مجاز به وارد کردن عدد می باشیم
             try
             {
-                Convert.ToInt32(e.Text.ToString());
+                Convert.ToInt32(e.Text);
             }
             catch
             {
@@ -378,7 +369,7 @@ namespace SendMessageProject
             //با این بخش مجاز به وارد کردن عدد می باشیم
             try
             {
-                Convert.ToInt32(e.Text.ToString());
+                Convert.ToInt32(e.Text);
             }
             catch
             {
