@@ -30,7 +30,7 @@ namespace SendMessageProject
         /// One connection per editor. It is opened only around the update in btnSave_Click_1.
         /// </summary>
         OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
-        csContact lstContact;
+        csContact contact;
         Telerik.Windows.Controls.RadTreeView radtreeGroup;
         List<csGroup> listGroupTell = new List<csGroup>();
 
@@ -43,11 +43,11 @@ namespace SendMessageProject
 
         /// <summary>
         /// The fields are stored before InitializeComponent. The parameterless constructor leaves
-        /// lstContact null, so loading would then end in the catch.
+        /// contact null, so loading would then end in the catch.
         /// </summary>
-        public ucTabPhoneBookxaml(csContact _lstContact, Telerik.Windows.Controls.RadTreeView _radtreeGroup) 
+        public ucTabPhoneBookxaml(csContact _contact, Telerik.Windows.Controls.RadTreeView _radtreeGroup) 
         {
-            lstContact = _lstContact;
+            contact = _contact;
             radtreeGroup = _radtreeGroup;
             InitializeComponent();
         }
@@ -62,9 +62,9 @@ namespace SendMessageProject
 
                 // This is set before txtName, because assigning txtName below raises
                 // txtName_TextChanged_1, which overwrites this field with the titled form.
-                txtFullName.Text = lstContact.fullname;//جایگزینی مشخصات موجود در دیتابیس
+                txtFullName.Text = contact.fullname;//جایگزینی مشخصات موجود در دیتابیس
 
-                switch (lstContact.mahiat)
+                switch (contact.mahiat)
                 {
                     case (int)en_mahiat.مرد:
                         {
@@ -87,15 +87,15 @@ namespace SendMessageProject
                             break;
                         }
                 }
-                txtWeb.Text = lstContact.website;
-                txtMob.Text = lstContact.mob1;
-                txtMob2.Text = lstContact.mob2;
-                txtTell.Text = lstContact.tell;
-                txtFax.Text = lstContact.fax;
-                dtpBirthDate.SelectedDateTime = lstContact.birthdate;
-                txtEmail.Text = lstContact.email;
-                txtPostalCode.Text = lstContact.postalcode;
-                txtAdreess.Text = lstContact.address;
+                txtWeb.Text = contact.website;
+                txtMob.Text = contact.mob1;
+                txtMob2.Text = contact.mob2;
+                txtTell.Text = contact.tell;
+                txtFax.Text = contact.fax;
+                dtpBirthDate.SelectedDateTime = contact.birthdate;
+                txtEmail.Text = contact.email;
+                txtPostalCode.Text = contact.postalcode;
+                txtAdreess.Text = contact.address;
             }
             catch (Exception er)
             {
@@ -131,7 +131,7 @@ namespace SendMessageProject
                 // This selects the item whose tag equals the contact's group id. If no group
                 // matches, nothing is selected.
                 foreach (ComboBoxItem item in cmbGroupName.Items)
-                { if (Convert.ToInt32(item.Tag) == lstContact.groupid) { cmbGroupName.SelectedItem = item; } }//انتخاب آیتم مورد نظر برای کمبوباکس
+                { if (Convert.ToInt32(item.Tag) == contact.groupid) { cmbGroupName.SelectedItem = item; } }//انتخاب آیتم مورد نظر برای کمبوباکس
             }
             catch (Exception er)
             {
@@ -273,7 +273,7 @@ namespace SendMessageProject
                 cmd.Parameters.AddWithValue("@BirthDate", sqlTime);
                 cmd.Parameters.AddWithValue("@PostalCode", txtPostalCode.Text);
                 cmd.Parameters.AddWithValue("@Address", txtAdreess.Text);
-                cmd.Parameters.AddWithValue("@id", lstContact.id);
+                cmd.Parameters.AddWithValue("@id", contact.id);
                 con.Open();
                 cmd.ExecuteNonQuery();
                 MessageBox.Show("تغییرات اعمال شد");
