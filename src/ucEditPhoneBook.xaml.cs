@@ -18,7 +18,7 @@ namespace SendMessageProject
     {
         #region "Property and variable"
         public List<csMessage> lstMessage = new List<csMessage>();
-        public RadTreeView radtreeviewGroupTeel { get; set; }
+        public RadTreeView radtreeviewGroupTell { get; set; }
         OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
         List<csContact> lstprivatetell = new List<csContact>();
         List<csContact> ReportList = new List<csContact>();
@@ -151,9 +151,9 @@ namespace SendMessageProject
             {
                 if ((lstReport.SelectedIndex != -1))
                 {
-                    ucTabPhoneBookxaml xctrlTest = new ucTabPhoneBookxaml(lstReport.SelectedItem as csContact, radtreeviewGroupTeel);
+                    ucTabPhoneBookxaml ucContact = new ucTabPhoneBookxaml(lstReport.SelectedItem as csContact, radtreeviewGroupTell);
                     TabItem item = new TabItem();
-                    item.Content = xctrlTest;
+                    item.Content = ucContact;
                     ucRemoveTabItem Uc = new ucRemoveTabItem(tbcMain, item, radpanelbaritemDate);
                     Uc.lblName.Text = (lstReport.SelectedItem as csContact).fullname;
                     item.VerticalAlignment = System.Windows.VerticalAlignment.Center;
