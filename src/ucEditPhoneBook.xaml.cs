@@ -124,7 +124,7 @@ namespace SendMessageProject
             List<csGroup> lstgroup = new List<csGroup>();
             OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
             OleDbCommand cmd = new OleDbCommand(
-                String.Format("select * from [Group] "), con);
+                "select * from [Group] ", con);
             con.Open();
 
             OleDbDataReader Reader = cmd.ExecuteReader();
