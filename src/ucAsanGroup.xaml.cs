@@ -524,7 +524,7 @@ namespace SendMessageProject
                     // items are plain strings.
                     foreach (string item in lsbGroupAsan.Items)
                     {
-                        if (item.ToString() == txtGroupName.Text)
+                        if (item == txtGroupName.Text)
                         {
                             flag = true;
                         }
@@ -878,8 +878,7 @@ namespace SendMessageProject
                 }
                 else if (rdbMobPeople.IsChecked.Value)
                 {
-                    var dump3 = csAsanGroupReadLoad.GetAllPersonWithMob(this.AsanPath.Text + @"\");
-                    grd1.ItemsSource = dump3;
+                    grd1.ItemsSource = csAsanGroupReadLoad.GetAllPersonWithMob(this.AsanPath.Text + @"\");
 
 
 
