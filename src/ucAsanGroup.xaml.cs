@@ -870,7 +870,7 @@ namespace SendMessageProject
                                          Parent = p.Code.ToString().Length != 3 && p.Code.ToString().Length != 4 ? p.Code.ToString().Length != 6 ? long.Parse(p.Code.ToString().Substring(0, 6)) : long.Parse(p.Code.ToString().Substring(0, 3)) : 0,
                                      }).ToList();
 
-                    List<IGrouping<long, csAsanGroupReadLoad.Person_Level_0>> dump = itemssource.GroupBy(p => p.Code).Where(p => p.Count() > 1).ToList();
+                    List<IGrouping<long, csAsanGroupReadLoad.Person_Level_0>> duplicateCodes = itemssource.GroupBy(p => p.Code).Where(p => p.Count() > 1).ToList();
 
                     grd1.ItemsSource = null;
                     grd1.ItemsSource = itemssource;
@@ -963,20 +963,20 @@ namespace SendMessageProject
                 winLoading.Loaded += (s, args) => { winLoading.Show(); };
                 winLoading.Show();
 
-                var dump = (sender as CheckBox).Tag;
-                int LeenTag = 0;
+                var code = (sender as CheckBox).Tag;
+                int tagLevel = 0;
                 // A 3-digit tag is handled as level 1 and a 6-digit tag as level 2. Other lengths
                 // change nothing but still rebind the grid.
-                if (dump.ToString().Length == 3)
+                if (code.ToString().Length == 3)
                 {
-                    LeenTag = 1;
-                    csAsanGroupReadLoad.ischeck(long.Parse(dump.ToString()), true, 1);
+                    tagLevel = 1;
+                    csAsanGroupReadLoad.ischeck(long.Parse(code.ToString()), true, 1);
 
                 }
-                else if (dump.ToString().Trim().Length == 6)
+                else if (code.ToString().Trim().Length == 6)
                 {
-                    LeenTag = 2;
-                    csAsanGroupReadLoad.ischeck(long.Parse(dump.ToString()), true, 2);
+                    tagLevel = 2;
+                    csAsanGroupReadLoad.ischeck(long.Parse(code.ToString()), true, 2);
 
                 }
                 // Clearing ItemsSource first forces the grid to rebind. Assigning the same list
@@ -1002,17 +1002,17 @@ namespace SendMessageProject
                 winLoading.Loaded += (s, args) => { winLoading.Show(); };
                 winLoading.Show();
 
-                var dump = (sender as CheckBox).Tag;
-                int LeenTag = 0;
-                if (dump.ToString().Length == 3)
+                var code = (sender as CheckBox).Tag;
+                int tagLevel = 0;
+                if (code.ToString().Length == 3)
                 {
-                    LeenTag = 1;
-                    csAsanGroupReadLoad.ischeck(long.Parse(dump.ToString()), false, 1);
+                    tagLevel = 1;
+                    csAsanGroupReadLoad.ischeck(long.Parse(code.ToString()), false, 1);
                 }
-                else if (dump.ToString().Trim().Length == 6)
+                else if (code.ToString().Trim().Length == 6)
                 {
-                    LeenTag = 2;
-                    csAsanGroupReadLoad.ischeck(long.Parse(dump.ToString()), false, 2);
+                    tagLevel = 2;
+                    csAsanGroupReadLoad.ischeck(long.Parse(code.ToString()), false, 2);
 
                 }
 
@@ -1116,17 +1116,17 @@ namespace SendMessageProject
                     {
                         item.ischecked = false;
 
-                        var dump = item.Code;
-                        int LeenTag = 0;
-                        if (dump.ToString().Length == 3)
+                        var code = item.Code;
+                        int tagLevel = 0;
+                        if (code.ToString().Length == 3)
                         {
-                            LeenTag = 1;
-                            csAsanGroupReadLoad.ischeck(long.Parse(dump.ToString()), false, 1);
+                            tagLevel = 1;
+                            csAsanGroupReadLoad.ischeck(long.Parse(code.ToString()), false, 1);
                         }
-                        else if (dump.ToString().Trim().Length == 6)
+                        else if (code.ToString().Trim().Length == 6)
                         {
-                            LeenTag = 2;
-                            csAsanGroupReadLoad.ischeck(long.Parse(dump.ToString()), false, 2);
+                            tagLevel = 2;
+                            csAsanGroupReadLoad.ischeck(long.Parse(code.ToString()), false, 2);
                         }
 
 
