@@ -30,7 +30,7 @@ namespace SendMessageProject
             InitializeComponent();
         }
         OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
-        List<csGroup> lstGroupName1 = new List<csGroup>();
+        List<csGroup> lstGroupName = new List<csGroup>();
         int? atf;
 
         private void btnCancel_Click_1(object sender, RoutedEventArgs e)
@@ -115,14 +115,14 @@ namespace SendMessageProject
                             OleDbDataAdapter da = new OleDbDataAdapter("select * from  [Group]", con);
                             da.Fill(ds, "[Group]");
                             int c = 0;
-                            lstGroupName1.Clear();
+                            lstGroupName.Clear();
                             foreach (var dt in ds.Tables["[Group]"].DefaultView)
                             {
                                 // Column 0 of the select * result is read as the integer id and
                                 // column 1 as the display name, so the table's column order must
                                 // stay that way. The counter c gives each row a running number
                                 // separate from its id: ids 3, 7 and 9 show as 1, 2 and 3.
-                                lstGroupName1.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c, (dt as DataRowView).Row.ItemArray[1].ToString()));
+                                lstGroupName.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c, (dt as DataRowView).Row.ItemArray[1].ToString()));
                             }
                         }
                         break;
@@ -132,10 +132,10 @@ namespace SendMessageProject
                             OleDbDataAdapter da = new OleDbDataAdapter("select * from  [AccountTypeM]", con);
                             da.Fill(ds, "[AccountTypeM]");
                             int c = 0;
-                            lstGroupName1.Clear();
+                            lstGroupName.Clear();
                             foreach (var dt in ds.Tables["[AccountTypeM]"].DefaultView)
                             {
-                                lstGroupName1.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c,(dt as DataRowView).Row.ItemArray[1].ToString()));
+                                lstGroupName.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c,(dt as DataRowView).Row.ItemArray[1].ToString()));
                             }
                         }
                         break;
@@ -145,10 +145,10 @@ namespace SendMessageProject
                             OleDbDataAdapter da = new OleDbDataAdapter("select * from  [RegionM]", con);
                             da.Fill(ds, "[RegionM]");
                             int c = 0;
-                            lstGroupName1.Clear();
+                            lstGroupName.Clear();
                             foreach (var dt in ds.Tables["[RegionM]"].DefaultView)
                             {
-                                lstGroupName1.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c,(dt as DataRowView).Row.ItemArray[1].ToString()));
+                                lstGroupName.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c,(dt as DataRowView).Row.ItemArray[1].ToString()));
                             }
                         }
                         break;
@@ -158,10 +158,10 @@ namespace SendMessageProject
                             OleDbDataAdapter da = new OleDbDataAdapter("select * from  [StepCreateM]", con);
                             da.Fill(ds, "[StepCreateM]");
                             int c = 0;
-                            lstGroupName1.Clear();
+                            lstGroupName.Clear();
                             foreach (var dt in ds.Tables["[StepCreateM]"].DefaultView)
                             {
-                                lstGroupName1.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c,(dt as DataRowView).Row.ItemArray[1].ToString()));
+                                lstGroupName.Add(new csGroup(Convert.ToInt32((dt as DataRowView).Row.ItemArray[0]), ++c,(dt as DataRowView).Row.ItemArray[1].ToString()));
                             }
                         }
                         break;
@@ -169,7 +169,7 @@ namespace SendMessageProject
                 // A List does not notify the ListView when it changes, so the source is cleared
                 // first to make the control re-read the rebuilt list.
                 lstGroup.ItemsSource = null;
-                lstGroup.ItemsSource = lstGroupName1;
+                lstGroup.ItemsSource = lstGroupName;
             }
             catch (Exception ex)
             {
@@ -254,9 +254,9 @@ namespace SendMessageProject
                         // The deleted item is taken out of the in-memory list instead of reloading
                         // from the database. The source is then reset so the control drops the
                         // row.
-                        lstGroupName1.Remove(lstGroup.SelectedItem as csGroup);
+                        lstGroupName.Remove(lstGroup.SelectedItem as csGroup);
                         lstGroup.ItemsSource = null;
-                        lstGroup.ItemsSource = lstGroupName1;
+                        lstGroup.ItemsSource = lstGroupName;
                     }
                 }
             }
