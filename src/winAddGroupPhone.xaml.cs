@@ -43,7 +43,6 @@ namespace SendMessageProject
             try
             {
                 OleDbCommand cmd = new OleDbCommand();
-                string str = "";
                 switch (atf)
                 {
                     case 1:
