@@ -16,7 +16,7 @@ namespace SendMessageProject
     public partial class ucReportCustomer : UserControl
     {
         OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
-        List<csContact> lstCustomer1 = new List<csContact>();
+        List<csContact> customers = new List<csContact>();
 
         public ucReportCustomer()
         {
@@ -72,9 +72,9 @@ namespace SendMessageProject
         {
             try
             {
-                lstCustomer1 = LoadCustomers();
+                customers = LoadCustomers();
                 lstCustomer.ItemsSource = null;
-                lstCustomer.ItemsSource = lstCustomer1;
+                lstCustomer.ItemsSource = customers;
             }
             catch (Exception ex)
             {
@@ -93,13 +93,13 @@ namespace SendMessageProject
             {
                 if (lstCustomer.SelectedIndex != -1)
                 {
-                    TabItem t1 = new TabItem();
-                    t1.Content = new ucAddCustomer(lstCustomer.SelectedItem as csContact, 2);
-                    ucRemoveTabItem ucTab = new ucRemoveTabItem(tbcMain, t1);
+                    TabItem tab = new TabItem();
+                    tab.Content = new ucAddCustomer(lstCustomer.SelectedItem as csContact, 2);
+                    ucRemoveTabItem ucTab = new ucRemoveTabItem(tbcMain, tab);
                     ucTab.lblName.Text = (lstCustomer.SelectedItem as csContact).fullname;
-                    t1.Header = ucTab;
-                    t1.IsSelected = true;
-                    tbcMain.Items.Add(t1);
+                    tab.Header = ucTab;
+                    tab.IsSelected = true;
+                    tbcMain.Items.Add(tab);
                 }
             }
             catch (Exception ex)
@@ -122,9 +122,9 @@ namespace SendMessageProject
                         cmd.ExecuteNonQuery();
                         con.Close();
                         MessageBox.Show("مشتری حذف شد");
-                        lstCustomer1.Remove(lstCustomer.SelectedItem as csContact);
+                        customers.Remove(lstCustomer.SelectedItem as csContact);
                         lstCustomer.ItemsSource = null;
-                        lstCustomer.ItemsSource = lstCustomer1;
+                        lstCustomer.ItemsSource = customers;
                     }
                 }
             }
