@@ -30,9 +30,7 @@ namespace SendMessageProject
             dlg.Filter = "(*.xls)|*.xls";
 
 
-            System.Windows.Forms.DialogResult dresult = dlg.ShowDialog();
-
-            if (dresult == System.Windows.Forms.DialogResult.OK)
+            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
 
                 // Jet with Excel 8.0 reads only .xls files; HDR=Yes treats the first row as
@@ -54,12 +52,11 @@ namespace SendMessageProject
                         {
                             // Column 0 is the text and column 1 the mobile; a sheet with fewer
                             // than two columns yields empty strings.
-                            tempclass temp = new winImportExcel.tempclass
+                            result.Add(new winImportExcel.tempclass
                             {
                                 text = dr.FieldCount > 1 ? dr[0].ToString() : "",
                                 mobile = dr.FieldCount > 1 ? dr[1].ToString() : ""
-                            };
-                            result.Add(temp);
+                            });
                         }
                     }
                 }
