@@ -98,7 +98,7 @@ namespace SendMessageProject
                     StartDateProduct = null;
                     EndDateProduct = null;
                 }
-                ProductCode = (lstProductList.ItemsSource as List<csProductList>).Where(p => p.Active == true).Select(z => z.ProductCode.ToString()).ToList();
+                ProductCode = (lstProductList.ItemsSource as List<csProductList>).Where(p => p.Active == true).Select(z => z.ProductCode).ToList();
                 this.Close();
             }
             catch (Exception ex)
