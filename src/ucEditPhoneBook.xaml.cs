@@ -98,7 +98,7 @@ namespace SendMessageProject
                     // yields null, reading groupname throws, and the handler stops before the list
                     // is rebound.
                     lstprivatetell.Add(new csContact(false, Convert.ToInt32(td.Row.ItemArray[0]), Counter = Counter + 1, Groupid,
-                        lstgroup.Where(p => p.id == Groupid).FirstOrDefault().groupname.ToString(), td.Row.ItemArray[2].ToString(), Convert.ToInt32(td.Row.ItemArray[3])
+                        lstgroup.Where(p => p.id == Groupid).FirstOrDefault().groupname, td.Row.ItemArray[2].ToString(), Convert.ToInt32(td.Row.ItemArray[3])
                         , td.Row.ItemArray[4].ToString(), td.Row.ItemArray[5].ToString(), td.Row.ItemArray[6].ToString(), td.Row.ItemArray[7].ToString(), td.Row.ItemArray[8].ToString(),
                         td.Row.ItemArray[9].ToString(), Convert.ToDateTime(td.Row.ItemArray[10]), td.Row.ItemArray[11].ToString(), td.Row.ItemArray[12].ToString()));
                 }
