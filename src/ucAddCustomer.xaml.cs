@@ -62,9 +62,9 @@ namespace SendMessageProject
                 if (mode == 1 || customer == null)
                     return;
                 txtName.Text = customer.fullname;
-                rdbMale.IsChecked = customer.mahiat == 0;
-                rdbFemale.IsChecked = customer.mahiat == 1;
-                rdbCompany.IsChecked = customer.mahiat == 2;
+                rdbMale.IsChecked = customer.mahiat == (int)en_mahiat.مرد;
+                rdbFemale.IsChecked = customer.mahiat == (int)en_mahiat.زن;
+                rdbCompany.IsChecked = customer.mahiat == (int)en_mahiat.شرکت;
                 cmbAccountType.SelectedValue = customer.AccountTypeId;
                 cmbRegion.SelectedValue = customer.RegionId;
                 cmbStep.SelectedValue = customer.StepCreateId;
@@ -104,7 +104,7 @@ namespace SendMessageProject
                 cmd.Parameters.AddWithValue("@AccountTypeId", cmbAccountType.SelectedValue ?? 0);
                 cmd.Parameters.AddWithValue("@RegionId", cmbRegion.SelectedValue ?? 0);
                 cmd.Parameters.AddWithValue("@StepTypeId", cmbStep.SelectedValue ?? 0);
-                cmd.Parameters.AddWithValue("@Mahiat", rdbMale.IsChecked == true ? 0 : (rdbFemale.IsChecked == true ? 1 : 2));
+                cmd.Parameters.AddWithValue("@Mahiat", rdbMale.IsChecked == true ? (int)en_mahiat.مرد : (rdbFemale.IsChecked == true ? (int)en_mahiat.زن : (int)en_mahiat.شرکت));
                 cmd.Parameters.AddWithValue("@WebSite", txtWeb.Text);
                 cmd.Parameters.AddWithValue("@Email", txtEmail.Text);
                 cmd.Parameters.AddWithValue("@Mob1", txtMob.Text);
