@@ -25,7 +25,7 @@ namespace SendMessageProject
     /// </summary>
     public partial class ucPhoneBookPrivate : UserControl
     {
-        ListView radtreeGroup;
+        ListView lstGroup;
 
         OleDbConnection con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
         /// <summary>
@@ -35,7 +35,7 @@ namespace SendMessageProject
         /// <summary>
         /// متد برای ثبت دفترهای تلفن
         /// </summary>
-        List<csContact> contact = new List<csContact>();
+        List<csContact> contacts = new List<csContact>();
 
         List<csGroup> Group = new List<csGroup>();
         public ucPhoneBookPrivate()
@@ -43,10 +43,10 @@ namespace SendMessageProject
             InitializeComponent();
         }
 
-        public ucPhoneBookPrivate(ListView _radtreeGroup)
+        public ucPhoneBookPrivate(ListView _lstGroup)
         {
             InitializeComponent();
-            radtreeGroup = _radtreeGroup;
+            lstGroup = _lstGroup;
         }
 
         /// <summary>
@@ -531,13 +531,13 @@ namespace SendMessageProject
 
                     // This is a snapshot of the groups already in this database. An old group is
                     // inserted only when no group here has exactly the same name.
-                    List<csGroup> Group1 = GetGroupPhoneContact();
+                    List<csGroup> currentGroups = GetGroupPhoneContact();
 
                     DataSet ds = new DataSet();
                     OleDbDataAdapter cltcmd = new OleDbDataAdapter("select * from  Contacts", contel);
                     cltcmd.Fill(ds, "Contacts");
               
-                    List<csGroup> listG = new List<csGroup>();
+                    List<csGroup> oldGroups = new List<csGroup>();
 
 
                     OleDbCommand cmdS = new OleDbCommand("select * from [Groups] ", contel);
@@ -550,14 +550,14 @@ namespace SendMessageProject
                             csGroup a = new csGroup();
                             a.id = int.Parse(readerG["id"].ToString());
                             a.groupname = readerG["Name"].ToString();
-                            listG.Add(a);
+                            oldGroups.Add(a);
                         }
                     }
 
                     cons.Open();
-                    foreach (var item in listG)
+                    foreach (var item in oldGroups)
                     {
-                        var sameNameGroups = Group1.Where(P => P.groupname == item.groupname);
+                        var sameNameGroups = currentGroups.Where(P => P.groupname == item.groupname);
                         // Old groups with an empty name are skipped as well.
                         if (!(sameNameGroups.Any()) && item.groupname != "")
                         {
@@ -570,19 +570,19 @@ namespace SendMessageProject
                     readerG.Close();
                     contel.Close();
 
-                    Group1.Clear();
+                    currentGroups.Clear();
                     // The groups are reloaded so the ones just created carry their ids in this
                     // database. Contacts are then matched to groups by name, not by their old id.
-                    Group1 = GetGroupPhoneContact();
+                    currentGroups = GetGroupPhoneContact();
                     int cnt = 0;
-                    contact.Clear();
+                    contacts.Clear();
                     foreach (var item in ds.Tables["Contacts"].DefaultView)
                     {
                         DateTime dds = new DateTime(1301, 1, 1, 12, 0, 0, new PersianCalendar());
                         // Column 8 of an old contact is its group id in the old database, and
-                        // listG turns it into a group name.
-                        string oldGroupName = (listG.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault()?.groupname;
-                        var matchingGroups =  Group1.Where(P => P.groupname == oldGroupName);
+                        // oldGroups turns it into a group name.
+                        string oldGroupName = (oldGroups.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault()?.groupname;
+                        var matchingGroups =  currentGroups.Where(P => P.groupname == oldGroupName);
                       
                         if (matchingGroups.Any())
                         {
@@ -597,7 +597,7 @@ namespace SendMessageProject
                             // through Convert.ToInt32.
                             if ((item as DataRowView).Row.ItemArray[3].ToString() != "")
                             {
-                                contact.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, Group1.Where(P => P.groupname == oldGroupName).FirstOrDefault().groupname, (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), dds, (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
+                                contacts.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, currentGroups.Where(P => P.groupname == oldGroupName).FirstOrDefault().groupname, (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), dds, (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
                             }
                         }
                     }
@@ -606,7 +606,7 @@ namespace SendMessageProject
                     cmdM.Connection = cons;
 
                     cons.Open();
-                    foreach (csContact a in contact)
+                    foreach (csContact a in contacts)
                     {
                         // The same command is reused for every contact, and SetParameters clears
                         // the previous row's parameters first.
@@ -616,7 +616,7 @@ namespace SendMessageProject
                         // date is formatted while the thread is still on en-US, so it is stored in
                         // Gregorian form, like a contact saved by hand.
                         SetParameters(cmdM,
-                            Group1.Where(P => P.groupname == a.GroupName).FirstOrDefault().id, a.fullname, a.mahiat!=0?a.mahiat:0, a.website, a.email, a.mob1, a.mob2, a.tell, a.fax, a.birthdate.ToString("yyyy-MM-dd hh:mm tt"), a.postalcode, a.address);
+                            currentGroups.Where(P => P.groupname == a.GroupName).FirstOrDefault().id, a.fullname, a.mahiat!=0?a.mahiat:0, a.website, a.email, a.mob1, a.mob2, a.tell, a.fax, a.birthdate.ToString("yyyy-MM-dd hh:mm tt"), a.postalcode, a.address);
                         cmdM.ExecuteNonQuery();
                     }
                     cons.Close();
