@@ -18,7 +18,7 @@ namespace SendMessageProject
     {
         #region "Property and variable"
         public List<csMessage> lstMessage = new List<csMessage>();
-        public RadTreeView radtreeviewGroupTeel { get; set; }
+        public RadTreeView radtreeviewGroupTell { get; set; }
         OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
         List<csContact> lstprivatetell = new List<csContact>();
         List<csContact> ReportList = new List<csContact>();
@@ -98,7 +98,7 @@ namespace SendMessageProject
                     // yields null, reading groupname throws, and the handler stops before the list
                     // is rebound.
                     lstprivatetell.Add(new csContact(false, Convert.ToInt32(td.Row.ItemArray[0]), Counter = Counter + 1, Groupid,
-                        lstgroup.Where(p => p.id == Groupid).FirstOrDefault().groupname.ToString(), td.Row.ItemArray[2].ToString(), Convert.ToInt32(td.Row.ItemArray[3])
+                        lstgroup.Where(p => p.id == Groupid).FirstOrDefault().groupname, td.Row.ItemArray[2].ToString(), Convert.ToInt32(td.Row.ItemArray[3])
                         , td.Row.ItemArray[4].ToString(), td.Row.ItemArray[5].ToString(), td.Row.ItemArray[6].ToString(), td.Row.ItemArray[7].ToString(), td.Row.ItemArray[8].ToString(),
                         td.Row.ItemArray[9].ToString(), Convert.ToDateTime(td.Row.ItemArray[10]), td.Row.ItemArray[11].ToString(), td.Row.ItemArray[12].ToString()));
                 }
@@ -124,7 +124,7 @@ namespace SendMessageProject
             List<csGroup> lstgroup = new List<csGroup>();
             OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
             OleDbCommand cmd = new OleDbCommand(
-                String.Format("select * from [Group] "), con);
+                "select * from [Group] ", con);
             con.Open();
 
             OleDbDataReader Reader = cmd.ExecuteReader();
@@ -151,9 +151,9 @@ namespace SendMessageProject
             {
                 if ((lstReport.SelectedIndex != -1))
                 {
-                    ucTabPhoneBookxaml xctrlTest = new ucTabPhoneBookxaml(lstReport.SelectedItem as csContact, radtreeviewGroupTeel);
+                    ucTabPhoneBookxaml ucContact = new ucTabPhoneBookxaml(lstReport.SelectedItem as csContact, radtreeviewGroupTell);
                     TabItem item = new TabItem();
-                    item.Content = xctrlTest;
+                    item.Content = ucContact;
                     ucRemoveTabItem Uc = new ucRemoveTabItem(tbcMain, item, radpanelbaritemDate);
                     Uc.lblName.Text = (lstReport.SelectedItem as csContact).fullname;
                     item.VerticalAlignment = System.Windows.VerticalAlignment.Center;

@@ -25,7 +25,7 @@ namespace SendMessageProject
     /// </summary>
     public partial class ucPhoneBookPrivate : UserControl
     {
-        ListView radtreeGroup;
+        ListView lstGroup;
 
         OleDbConnection con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
         /// <summary>
@@ -35,7 +35,7 @@ namespace SendMessageProject
         /// <summary>
         /// متد برای ثبت دفترهای تلفن
         /// </summary>
-        List<csContact> contact = new List<csContact>();
+        List<csContact> contacts = new List<csContact>();
 
         List<csGroup> Group = new List<csGroup>();
         public ucPhoneBookPrivate()
@@ -43,10 +43,10 @@ namespace SendMessageProject
             InitializeComponent();
         }
 
-        public ucPhoneBookPrivate(ListView _radtreeGroup)
+        public ucPhoneBookPrivate(ListView _lstGroup)
         {
             InitializeComponent();
-            radtreeGroup = _radtreeGroup;
+            lstGroup = _lstGroup;
         }
 
         /// <summary>
@@ -181,8 +181,6 @@ namespace SendMessageProject
                 listGroupTell.Clear();
                 foreach (var item in ds.Tables["[Group]"].DefaultView)
                 {
-                    DataRow infor = (item as DataRowView).Row;
-
                     // Column 0 is the group id and column 1 its name. cnt gives each group a
                     // 1-based position.
                     listGroupTell.Add(new csGroup(Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, (item as DataRowView).Row.ItemArray[1].ToString(), null));
@@ -254,7 +252,7 @@ namespace SendMessageProject
                 txtMob2.Text = "";
                 txtTell.Text = "";
                 txtFax.Text = "";
-                dtpDateSet.SelectedDateTime = null;
+                dtpBirthDate.SelectedDateTime = null;
                 txtPostalCode.Text = "";
                 txtAdreess.Text = "";
             }
@@ -298,9 +296,9 @@ namespace SendMessageProject
                 // March 1922 date at 12:00 PM.
                 DateTime ds = new DateTime(1301, 1, 1, 12, 0, 0, new PersianCalendar());
                 string dss = ds.ToString("yyyy-MM-dd hh:mm tt");
-                if (dtpDateSet.SelectedDateTime.HasValue)
+                if (dtpBirthDate.SelectedDateTime.HasValue)
                 {
-                    dss = dtpDateSet.SelectedDateTime.Value.ToString("yyyy-MM-dd hh:mm tt");
+                    dss = dtpBirthDate.SelectedDateTime.Value.ToString("yyyy-MM-dd hh:mm tt");
                 }
 
                 con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
@@ -467,8 +465,8 @@ namespace SendMessageProject
                 // folder under winLoginUserNamePass.Direct. Otherwise only a message is shown.
                 if (File.Exists(winLoginUserNamePass.Direct + @"\Help\" + @"CreatePhoneBookPrivate.exe"))
                 {
-                    Help oHelb = new Help("فیلم آموزشی ساخت دفتر تلفن اختصاصی", "CreatePhoneBookPrivate.exe");
-                    oHelb.ShowDialog();
+                    Help oHelp = new Help("فیلم آموزشی ساخت دفتر تلفن اختصاصی", "CreatePhoneBookPrivate.exe");
+                    oHelp.ShowDialog();
                 }
                 else
                 {
@@ -524,8 +522,8 @@ namespace SendMessageProject
                 {
                     // The old installation's contacts and groups are read from ReceiveSMS.mdb
                     // inside the chosen folder.
-                    string connectio = @"Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=YOUR_DB_PASSWORD;Data Source=" + file.SelectedPath + "\\ReceiveSMS.mdb;";
-                    contel = new OleDbConnection(connectio);
+                    string oldConnectionString = @"Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:Database Password=YOUR_DB_PASSWORD;Data Source=" + file.SelectedPath + "\\ReceiveSMS.mdb;";
+                    contel = new OleDbConnection(oldConnectionString);
                     cons = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
 
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
@@ -533,16 +531,16 @@ namespace SendMessageProject
 
                     // This is a snapshot of the groups already in this database. An old group is
                     // inserted only when no group here has exactly the same name.
-                    List<csGroup> Group1 = GetGroupPhoneContact();
+                    List<csGroup> currentGroups = GetGroupPhoneContact();
 
                     DataSet ds = new DataSet();
                     OleDbDataAdapter cltcmd = new OleDbDataAdapter("select * from  Contacts", contel);
                     cltcmd.Fill(ds, "Contacts");
               
-                    List<csGroup> listG = new List<csGroup>();
+                    List<csGroup> oldGroups = new List<csGroup>();
 
 
-                    OleDbCommand cmdS = new OleDbCommand(string.Format("select * from [Groups] ", 0), contel);
+                    OleDbCommand cmdS = new OleDbCommand("select * from [Groups] ", contel);
                     contel.Open();
                     OleDbDataReader readerG = cmdS.ExecuteReader();
                     while (readerG.Read())
@@ -552,16 +550,16 @@ namespace SendMessageProject
                             csGroup a = new csGroup();
                             a.id = int.Parse(readerG["id"].ToString());
                             a.groupname = readerG["Name"].ToString();
-                            listG.Add(a);
+                            oldGroups.Add(a);
                         }
                     }
 
                     cons.Open();
-                    foreach (var item in listG)
+                    foreach (var item in oldGroups)
                     {
-                        var hh = Group1.Where(P => P.groupname == item.groupname);
+                        var sameNameGroups = currentGroups.Where(P => P.groupname == item.groupname);
                         // Old groups with an empty name are skipped as well.
-                        if (!(hh.Any()) && item.groupname != "")
+                        if (!(sameNameGroups.Any()) && item.groupname != "")
                         {
                             OleDbCommand cmdT = new OleDbCommand("INSERT INTO [Group](FullName) Values (?) ", cons);
                             SetParameters(cmdT, item.groupname);
@@ -572,24 +570,22 @@ namespace SendMessageProject
                     readerG.Close();
                     contel.Close();
 
-                    Group1.Clear();
+                    currentGroups.Clear();
                     // The groups are reloaded so the ones just created carry their ids in this
                     // database. Contacts are then matched to groups by name, not by their old id.
-                    Group1 = GetGroupPhoneContact();
+                    currentGroups = GetGroupPhoneContact();
                     int cnt = 0;
-                    contact.Clear();
+                    contacts.Clear();
                     foreach (var item in ds.Tables["Contacts"].DefaultView)
                     {
                         DateTime dds = new DateTime(1301, 1, 1, 12, 0, 0, new PersianCalendar());
                         // Column 8 of an old contact is its group id in the old database, and
-                        // listG turns it into a group name.
-                        string aaaa = (listG.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault()?.groupname;
-                        var dt =  Group1.Where(P => P.groupname == aaaa);
+                        // oldGroups turns it into a group name.
+                        string oldGroupName = (oldGroups.Where(P => P.id == Convert.ToInt32((item as DataRowView).Row.ItemArray[8]))).FirstOrDefault()?.groupname;
+                        var matchingGroups =  currentGroups.Where(P => P.groupname == oldGroupName);
                       
-                        if (dt.Any())
+                        if (matchingGroups.Any())
                         {
-                            string ghh = (item as DataRowView).Row.ItemArray[7].ToString();
-
                             if ((item as DataRowView).Row.ItemArray[7].ToString() != "" && (item as DataRowView).Row.ItemArray[7].ToString()!=null)
                             {
                                 // The old date is a Persian yyyyMMdd string. Characters 0-3 are
@@ -601,7 +597,7 @@ namespace SendMessageProject
                             // through Convert.ToInt32.
                             if ((item as DataRowView).Row.ItemArray[3].ToString() != "")
                             {
-                                contact.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, Group1.Where(P => P.groupname == aaaa).FirstOrDefault().groupname.ToString(), (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), Convert.ToDateTime(dds), (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
+                                contacts.Add(new csContact(false, Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), cnt = cnt + 1, 1, currentGroups.Where(P => P.groupname == oldGroupName).FirstOrDefault().groupname, (item as DataRowView).Row.ItemArray[1].ToString(), Convert.ToInt32((item as DataRowView).Row.ItemArray[3]), (item as DataRowView).Row.ItemArray[9].ToString(), (item as DataRowView).Row.ItemArray[10].ToString(), (item as DataRowView).Row.ItemArray[2].ToString(), (item as DataRowView).Row.ItemArray[4].ToString(), (item as DataRowView).Row.ItemArray[5].ToString(), (item as DataRowView).Row.ItemArray[6].ToString(), dds, (item as DataRowView).Row.ItemArray[11].ToString(), (item as DataRowView).Row.ItemArray[12].ToString()));
                             }
                         }
                     }
@@ -610,7 +606,7 @@ namespace SendMessageProject
                     cmdM.Connection = cons;
 
                     cons.Open();
-                    foreach (csContact a in contact)
+                    foreach (csContact a in contacts)
                     {
                         // The same command is reused for every contact, and SetParameters clears
                         // the previous row's parameters first.
@@ -620,7 +616,7 @@ namespace SendMessageProject
                         // date is formatted while the thread is still on en-US, so it is stored in
                         // Gregorian form, like a contact saved by hand.
                         SetParameters(cmdM,
-                            Convert.ToInt32(Group1.Where(P => P.groupname == a.GroupName).FirstOrDefault().id), a.fullname, a.mahiat!=0?a.mahiat:0, a.website, a.email, a.mob1, a.mob2, a.tell, a.fax, a.birthdate.ToString("yyyy-MM-dd hh:mm tt"), a.postalcode, a.address);
+                            currentGroups.Where(P => P.groupname == a.GroupName).FirstOrDefault().id, a.fullname, a.mahiat!=0?a.mahiat:0, a.website, a.email, a.mob1, a.mob2, a.tell, a.fax, a.birthdate.ToString("yyyy-MM-dd hh:mm tt"), a.postalcode, a.address);
                         cmdM.ExecuteNonQuery();
                     }
                     cons.Close();
@@ -651,7 +647,7 @@ namespace SendMessageProject
             {
                 List<csGroup> listGroup = new List<csGroup>();
                 OleDbConnection con = new OleDbConnection(global::SendMessageProject.winLoginUserNamePass.connection);
-                OleDbCommand cmd = new OleDbCommand(string.Format("select * from [Group] ", 0), con);
+                OleDbCommand cmd = new OleDbCommand("select * from [Group] ", con);
                 con.Open();
                 OleDbDataReader reader = cmd.ExecuteReader();
                 while (reader.Read())
