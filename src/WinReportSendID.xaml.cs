@@ -44,7 +44,7 @@ namespace SendMessageProject
             _mob = mob;
         }
 
-        private void lstProductList_Loaded_1(object sender, RoutedEventArgs e)
+        private void lstReportList_Loaded_1(object sender, RoutedEventArgs e)
         {
             // Clearing first makes the list rebind on every Loaded, even when _report is the same
             // instance.
