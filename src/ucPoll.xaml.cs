@@ -317,7 +317,7 @@ txtFalseSmsTexture.Text = "";
 
         }
 
-        private void tmpDelay_Loaded_1(object sender, RoutedEventArgs e)
+        private void tmpExpire_Loaded_1(object sender, RoutedEventArgs e)
         {
         }
 
