@@ -44,7 +44,7 @@ namespace SendMessageProject
             InitializeComponent();
         }
 
-        private void btnPrevius_Click_1(object sender, RoutedEventArgs e)
+        private void btnSave_Click_1(object sender, RoutedEventArgs e)
         {
             // The date and the time are checked before they are parsed below. The later HasValue
             // test repeats the date check, so its else branch is only reached if this one is removed.
@@ -229,11 +229,11 @@ namespace SendMessageProject
 
             poll.Clear();
         }
-        private void btnPrevius_MouseEnter_1(object sender, MouseEventArgs e)
+        private void btnSave_MouseEnter_1(object sender, MouseEventArgs e)
         {
         }
 
-        private void btnPrevius_MouseLeave_1(object sender, MouseEventArgs e)
+        private void btnSave_MouseLeave_1(object sender, MouseEventArgs e)
         {
         }
 
@@ -409,11 +409,11 @@ txtFalseSmsTexture.Text = "";
             // button is clicked.
             if (txtPollName.Text.Trim() != "" && lstAllMessage.ItemsSource != null && poll.Count>0)
             {
-                btnPrevius.IsEnabled = true;
+                btnSave.IsEnabled = true;
             }
             else
             {
-                btnPrevius.IsEnabled = false;
+                btnSave.IsEnabled = false;
             }
         }
 
