@@ -92,13 +92,13 @@ namespace SendMessageProject
                         }
                         else
                         {
-                            UpdateDateBase(answer, StartDate);
+                            UpdateDataBase(answer, StartDate);
                             System.Windows.MessageBox.Show("تغییرات باموفقییت اعمال شد");
                         }
                     }
                     else
                     {
-                        UpdateDateBase(answer, StartDate);
+                        UpdateDataBase(answer, StartDate);
                         System.Windows.MessageBox.Show("تغییرات باموفقییت اعمال شد");
                     }
                 }
@@ -136,7 +136,7 @@ namespace SendMessageProject
             }
 
         }
-        private void UpdateDateBase(string MessageAnswer, DateTime ExpireDate)
+        private void UpdateDataBase(string MessageAnswer, DateTime ExpireDate)
         {
             OleDbCommand com1 = new OleDbCommand(" ", con);
             com1.Parameters.Clear();
