@@ -459,8 +459,8 @@ txtFalseSmsTexture.Text = "";
                     // The text ends in ';', so the last split piece is empty and is skipped.
                     if (item != "")
                     {
-                        string[] _mesagexAnser = item.Split(',');
-                        poll.Add(new csAnswerPoll(_mesagexAnser[0].ToString(), _mesagexAnser[1].ToString()));
+                        string[] answerPair = item.Split(',');
+                        poll.Add(new csAnswerPoll(answerPair[0], answerPair[1]));
                     }
                 }
                 lstAllMessage.ItemsSource = null;
