@@ -21,7 +21,7 @@ namespace SendMessageProject
         DataSet dd = new DataSet();
         csReportPoll Poll;
         OleDbDataAdapter db;
-        BarSideBySideSeries2D SB3D10;
+        BarSideBySideSeries2D answerSeries;
         public ucChartReportPoll()
         {
             InitializeComponent();
@@ -84,20 +84,20 @@ namespace SendMessageProject
 
 
             double[] Lstgraph = new double[lstpoll.Count];
-            XYDiagram2D xydiagram3d = new XYDiagram2D();
+            XYDiagram2D xyDiagram = new XYDiagram2D();
             for (int ik = 1; ik <= lstpoll.Count; ik++)
             {
-                BarSideBySideSeries2D SB3D10 = new BarSideBySideSeries2D();
-                Column(Rep, lstpoll, xydiagram3d, ik, SB3D10);
+                BarSideBySideSeries2D answerSeries = new BarSideBySideSeries2D();
+                Column(Rep, lstpoll, xyDiagram, ik, answerSeries);
             }
 
-            BarSideBySideSeries2D SB3D11 = new BarSideBySideSeries2D();
-            SB3D11.ColorEach = true;
-            SB3D11.Points.Add(new SeriesPoint("غیر قابل قبول", AllReciveMessage_Not_Apply()));
-            SB3D11.LabelsVisibility = true;
-            xydiagram3d.Series.Add(SB3D11);
+            BarSideBySideSeries2D unacceptableSeries = new BarSideBySideSeries2D();
+            unacceptableSeries.ColorEach = true;
+            unacceptableSeries.Points.Add(new SeriesPoint("غیر قابل قبول", AllReciveMessage_Not_Apply()));
+            unacceptableSeries.LabelsVisibility = true;
+            xyDiagram.Series.Add(unacceptableSeries);
 
-            ccPoll.Diagram = xydiagram3d;
+            ccPoll.Diagram = xyDiagram;
         }
 
         /// <summary>
@@ -116,15 +116,15 @@ namespace SendMessageProject
             }
         }
 
-        private static void Column(List<csReciveMessagePoll> Rep, List<csAnswerPoll> lstpoll, XYDiagram2D xydiagram3d, int ik, BarSideBySideSeries2D SB3D10)
+        private static void Column(List<csReciveMessagePoll> Rep, List<csAnswerPoll> lstpoll, XYDiagram2D xyDiagram, int ik, BarSideBySideSeries2D answerSeries)
         {
-            SB3D10.ColorEach = true;
+            answerSeries.ColorEach = true;
             // Counts replies whose text exactly equals the answer, so case and spacing must match.
             // ik is 1-based, hence ik - 1.
             int SodNum = Rep.Where(P => P.MessageText == lstpoll[ik - 1].AnswerRecive).ToList().Count;
-            SB3D10.Points.Add(new SeriesPoint(lstpoll[ik - 1].Sinary, SodNum));
-            SB3D10.LabelsVisibility = true;
-            xydiagram3d.Series.Add(SB3D10);
+            answerSeries.Points.Add(new SeriesPoint(lstpoll[ik - 1].Sinary, SodNum));
+            answerSeries.LabelsVisibility = true;
+            xyDiagram.Series.Add(answerSeries);
         }
 
         private string[] AllReciveMessage(List<csReciveMessagePoll> lstRep)
@@ -178,14 +178,14 @@ namespace SendMessageProject
             lstpoll.Clear();
             SelectAnswer(lstpoll, _row);
             double[] Lstgraph = new double[lstpoll.Count];
-            XYDiagram2D xydiagram3d = new XYDiagram2D();
+            XYDiagram2D xyDiagram = new XYDiagram2D();
             for (int ik = 1; ik <= lstpoll.Count; ik++)
             {
-                BarSideBySideSeries2D SB3D10 = new BarSideBySideSeries2D();
-                Column(Rep, lstpoll, xydiagram3d, ik, SB3D10);
+                BarSideBySideSeries2D answerSeries = new BarSideBySideSeries2D();
+                Column(Rep, lstpoll, xyDiagram, ik, answerSeries);
             }
 
-            ccPoll.Diagram = xydiagram3d;
+            ccPoll.Diagram = xyDiagram;
 
 
         }
