@@ -78,12 +78,10 @@ namespace SendMessageProject
             // This must run before SelectAnswer, because it returns the answer entries that
             // SelectAnswer parses.
             string[] _row = AllReciveMessage(Rep);
-            int gheyr = 0;
             lstpoll.Clear();
             SelectAnswer(lstpoll, _row);
 
 
-            double[] Lstgraph = new double[lstpoll.Count];
             XYDiagram2D xyDiagram = new XYDiagram2D();
             for (int ik = 1; ik <= lstpoll.Count; ik++)
             {
@@ -111,7 +109,7 @@ namespace SendMessageProject
                 if (item != "")
                 {
                     string[] j = item.Split(',');
-                    lstpoll.Add(new csAnswerPoll(j[0].ToString(), j[1].ToString()));
+                    lstpoll.Add(new csAnswerPoll(j[0], j[1]));
                 }
             }
         }
@@ -177,7 +175,6 @@ namespace SendMessageProject
             
             lstpoll.Clear();
             SelectAnswer(lstpoll, _row);
-            double[] Lstgraph = new double[lstpoll.Count];
             XYDiagram2D xyDiagram = new XYDiagram2D();
             for (int ik = 1; ik <= lstpoll.Count; ik++)
             {
