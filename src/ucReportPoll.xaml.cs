@@ -86,12 +86,12 @@ namespace SendMessageProject
                 {
                     if (Chart)
                     {
-                        ucChartReportPoll ucEditApart = new ucChartReportPoll(lstEditMessage.SelectedItem as csReportPoll);
+                        ucChartReportPoll ucChart = new ucChartReportPoll(lstEditMessage.SelectedItem as csReportPoll);
                         #region add tabitem
                         // Each double-click adds a new tab, even for a poll that already has one
                         // open.
                         TabItem t1 = new TabItem();
-                        t1.Content = ucEditApart;
+                        t1.Content = ucChart;
                         ucRemoveTabItem ucTab = new ucRemoveTabItem(tbcMain, t1);
                         ucTab.lblName.Text = (lstEditMessage.SelectedItem as csReportPoll).PollName;
                         t1.VerticalAlignment = System.Windows.VerticalAlignment.Center;
