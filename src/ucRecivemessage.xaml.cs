@@ -213,7 +213,7 @@ namespace SendMessageProject
             }
             catch (Exception ee)
             {
-                MessageBox.Show(ee.Message.ToString(), "خطا");
+                MessageBox.Show(ee.Message, "خطا");
             }
             finally
             {
@@ -257,7 +257,7 @@ namespace SendMessageProject
             }
             catch (Exception ee)
             {
-                MessageBox.Show(ee.Message.ToString(), "خطا");
+                MessageBox.Show(ee.Message, "خطا");
             }
         }
         private void txtSearchShowMessage_GotFocus_1(object sender, RoutedEventArgs e)
@@ -271,7 +271,7 @@ namespace SendMessageProject
             }
             catch (Exception ee)
             {
-                MessageBox.Show(ee.Message.ToString(), "خطا");
+                MessageBox.Show(ee.Message, "خطا");
             }
         }
         private void txtSearchShowMessage_LostFocus_1(object sender, RoutedEventArgs e)

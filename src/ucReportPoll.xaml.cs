@@ -120,7 +120,7 @@ namespace SendMessageProject
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "خطا");
+                MessageBox.Show(ex.Message, "خطا");
             }
         }
 
