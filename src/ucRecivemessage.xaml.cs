@@ -159,9 +159,9 @@ namespace SendMessageProject
                 {
                     JsonSerializerSettings set = new JsonSerializerSettings();
                     var values = JsonConvert.DeserializeObject<List<Receive1000>>(result);
-                    foreach (var italic in values)
+                    foreach (var item in values)
                     {
-                        msgSMS sms = new msgSMS(italic.ID.ToString(), italic.FromNumber, italic.setDate, italic.Body);
+                        msgSMS sms = new msgSMS(item.ID.ToString(), item.FromNumber, item.setDate, item.Body);
                         new csAnswerMessageSecretary().Answer(sms);
                     }
                 }
