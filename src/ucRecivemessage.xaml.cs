@@ -121,7 +121,6 @@ namespace SendMessageProject
 
                 ir.gartevel7.SMS_Service sms = new ir.gartevel7.SMS_Service();
                 string recive = sms.SMS_Get(MainWindow.SMSUserName, MainWindow.SMSPassword, "1");
-                csReplaceMessage replace = new csReplaceMessage();
                 if (Convert.ToInt16(recive) > 0)
                 {
                     while (Convert.ToInt32(recive) > 0)
@@ -157,7 +156,6 @@ namespace SendMessageProject
 
                 if (result != "[]")
                 {
-                    JsonSerializerSettings set = new JsonSerializerSettings();
                     var values = JsonConvert.DeserializeObject<List<Receive1000>>(result);
                     foreach (var item in values)
                     {
