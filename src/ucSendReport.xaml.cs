@@ -370,10 +370,10 @@ namespace SendMessageProject
         {
             if (lstEditMessage != null && lstEditMessage.ItemsSource != null)
             {
-                foreach (var itemm in lstEditMessage.ItemsSource as List<csSendMessageWizard>)
+                foreach (var item in lstEditMessage.ItemsSource as List<csSendMessageWizard>)
                 {
-                    if (itemm.isSelect == false)
-                        itemm.isSelect = true;
+                    if (item.isSelect == false)
+                        item.isSelect = true;
                 }
                 lstEditMessage.RefreshData();
             }
@@ -383,10 +383,10 @@ namespace SendMessageProject
         {
             if (lstEditMessage != null && lstEditMessage.ItemsSource != null)
             {
-                foreach (var itemm in lstEditMessage.ItemsSource as List<csSendMessageWizard>)
+                foreach (var item in lstEditMessage.ItemsSource as List<csSendMessageWizard>)
                 {
-                    if (itemm.isSelect == true)
-                        itemm.isSelect = false;
+                    if (item.isSelect == true)
+                        item.isSelect = false;
                 }
                 lstEditMessage.RefreshData();
             }
