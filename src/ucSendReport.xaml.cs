@@ -250,13 +250,6 @@ namespace SendMessageProject
                 SendList.Clear();
                 foreach (var data in ds.Tables["AllMesageSend"].DefaultView)
                 {
-                    string[] ar;
-                    string[] ary = (data as DataRowView).Row.ItemArray[6].ToString().Split('-');
-                    string[] spaere = (data as DataRowView).Row.ItemArray[6].ToString().Split('/');
-                    if (ary.Count() > 1)
-                        ar = ary;
-                    else
-                        ar = spaere;
                     // Columns are read by position from "select *". Reordering or inserting
                     // columns in AllMesageSend shifts every index here and in AllMessage. Fields
                     // converted with ToString become an empty string when the value is DBNull.
@@ -333,13 +326,6 @@ namespace SendMessageProject
                 SendList.Clear();
                 foreach (var data in ds.Tables["AllMesageSend"].DefaultView)
                 {
-                    string[] ar;
-                    string[] ary = (data as DataRowView).Row.ItemArray[6].ToString().Split('-');
-                    string[] spaere = (data as DataRowView).Row.ItemArray[6].ToString().Split('/');
-                    if (ary.Count() > 1)
-                        ar = ary;
-                    else
-                        ar = spaere;
                     SendList.Add(new csSendMessageWizard(Convert.ToInt32((data as DataRowView).Row.ItemArray[0]),++i, (data as DataRowView).Row.ItemArray[1].ToString(), (data as DataRowView).Row.ItemArray[2].ToString(), (data as DataRowView).Row.ItemArray[3].ToString(), (data as DataRowView).Row.ItemArray[4].ToString(), (data as DataRowView).Row.ItemArray[5].ToString(),
                         Convert.ToDateTime((data as DataRowView).Row.ItemArray[6]), Convert.ToBoolean((data as DataRowView).Row.ItemArray[7].ToString()), (data as DataRowView).Row.ItemArray[8].ToString(),
                         false, (data as DataRowView).Row.ItemArray[9].ToString(), "", "", "", (data as DataRowView).Row.ItemArray[14].ToString(),
