@@ -148,19 +148,6 @@ namespace SendMessageProject
                 SendList.Clear();
                 foreach (DataRowView dataRow in MySet.Tables["AllMesageSend"].DefaultView)
                 {
-                    var Date = (dataRow as DataRowView).Row.ItemArray[6].ToString().Split('-');
-                    var DateS= (dataRow as DataRowView).Row.ItemArray[6].ToString().Split('/');
-                    string[] Dates;
-                    if (Date.Count() > 1)
-                    {
-                        Dates=Date;
-                    }
-                    else
-                    {
-                        Dates=DateS;
-                    }
-                    
-                    
                     // ItemArray positions follow the table's column order because of select *, so
                     // adding or reordering columns shifts every index. The argument order, with
                     // column 14 before 10 to 13, is fixed by the csSendMessageWizard constructor.
@@ -240,17 +227,6 @@ namespace SendMessageProject
                 SendList.Clear();
                 foreach (DataRowView dataRow in MySet.Tables["AllMesageSend"].DefaultView)
                 {
-                    var Date = (dataRow as DataRowView).Row.ItemArray[6].ToString().Split('-');
-                    var DateS = (dataRow as DataRowView).Row.ItemArray[6].ToString().Split('/');
-                    string[] Dates;
-                    if (Date.Count() > 1)
-                    {
-                        Dates = Date;
-                    }
-                    else
-                    {
-                        Dates = DateS;
-                    }
                     SendList.Add(new csSendMessageWizard(Convert.ToInt32((dataRow as DataRowView).Row.ItemArray[0]),
                            
                         i = i + 1,
