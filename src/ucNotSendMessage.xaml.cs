@@ -152,27 +152,27 @@ namespace SendMessageProject
                     // adding or reordering columns shifts every index. The argument order, with
                     // column 14 before 10 to 13, is fixed by the csSendMessageWizard constructor.
                     // i numbers the rows from 1 in loaded order.
-                    SendList.Add(new csSendMessageWizard(Convert.ToInt32((dataRow as DataRowView).Row.ItemArray[0]),
+                    SendList.Add(new csSendMessageWizard(Convert.ToInt32(dataRow.Row.ItemArray[0]),
                         i = i + 1,
-                        (dataRow as DataRowView).Row.ItemArray[1].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[2].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[3].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[4].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[5].ToString(),
-                      Convert.ToDateTime((dataRow as DataRowView).Row.ItemArray[6]),
-                        Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[7]),
-                        (dataRow as DataRowView).Row.ItemArray[8].ToString(),
+                        dataRow.Row.ItemArray[1].ToString(),
+                        dataRow.Row.ItemArray[2].ToString(),
+                        dataRow.Row.ItemArray[3].ToString(),
+                        dataRow.Row.ItemArray[4].ToString(),
+                        dataRow.Row.ItemArray[5].ToString(),
+                      Convert.ToDateTime(dataRow.Row.ItemArray[6]),
+                        Convert.ToBoolean(dataRow.Row.ItemArray[7]),
+                        dataRow.Row.ItemArray[8].ToString(),
                         true,
-                        (dataRow as DataRowView).Row.ItemArray[9].ToString(),
+                        dataRow.Row.ItemArray[9].ToString(),
                          "",
                          "",
                          "",
-                         (dataRow as DataRowView).Row.ItemArray[14].ToString(),
-                         Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[10]),
-                          (dataRow as DataRowView).Row.ItemArray[11].ToString(),
-                          Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[12]),
-                          (dataRow as DataRowView).Row.ItemArray[13].ToString(),
-                          Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[15])
+                         dataRow.Row.ItemArray[14].ToString(),
+                         Convert.ToBoolean(dataRow.Row.ItemArray[10]),
+                          dataRow.Row.ItemArray[11].ToString(),
+                          Convert.ToBoolean(dataRow.Row.ItemArray[12]),
+                          dataRow.Row.ItemArray[13].ToString(),
+                          Convert.ToBoolean(dataRow.Row.ItemArray[15])
                         ));
                 }
 
@@ -227,28 +227,28 @@ namespace SendMessageProject
                 SendList.Clear();
                 foreach (DataRowView dataRow in MySet.Tables["AllMesageSend"].DefaultView)
                 {
-                    SendList.Add(new csSendMessageWizard(Convert.ToInt32((dataRow as DataRowView).Row.ItemArray[0]),
+                    SendList.Add(new csSendMessageWizard(Convert.ToInt32(dataRow.Row.ItemArray[0]),
                            
                         i = i + 1,
-                        (dataRow as DataRowView).Row.ItemArray[1].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[2].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[3].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[4].ToString(),
-                        (dataRow as DataRowView).Row.ItemArray[5].ToString(),
-                      Convert.ToDateTime((dataRow as DataRowView).Row.ItemArray[6]),
-                        Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[7]),
-                        (dataRow as DataRowView).Row.ItemArray[8].ToString(),
+                        dataRow.Row.ItemArray[1].ToString(),
+                        dataRow.Row.ItemArray[2].ToString(),
+                        dataRow.Row.ItemArray[3].ToString(),
+                        dataRow.Row.ItemArray[4].ToString(),
+                        dataRow.Row.ItemArray[5].ToString(),
+                      Convert.ToDateTime(dataRow.Row.ItemArray[6]),
+                        Convert.ToBoolean(dataRow.Row.ItemArray[7]),
+                        dataRow.Row.ItemArray[8].ToString(),
                         true,
-                        (dataRow as DataRowView).Row.ItemArray[9].ToString(),
+                        dataRow.Row.ItemArray[9].ToString(),
                          "",
                          "",
                          "",
-                         (dataRow as DataRowView).Row.ItemArray[14].ToString(),
-                         Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[10]),
-                          (dataRow as DataRowView).Row.ItemArray[11].ToString(),
-                          Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[12]),
-                          (dataRow as DataRowView).Row.ItemArray[13].ToString(),
-                          Convert.ToBoolean((dataRow as DataRowView).Row.ItemArray[15])
+                         dataRow.Row.ItemArray[14].ToString(),
+                         Convert.ToBoolean(dataRow.Row.ItemArray[10]),
+                          dataRow.Row.ItemArray[11].ToString(),
+                          Convert.ToBoolean(dataRow.Row.ItemArray[12]),
+                          dataRow.Row.ItemArray[13].ToString(),
+                          Convert.ToBoolean(dataRow.Row.ItemArray[15])
                         ));
                 }
 
