@@ -164,7 +164,6 @@ namespace SendMessageProject
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
-                string d1 = dtpStartDateSet.SelectedDateTime.Value.Date.ToShortDateString();
                 // Jet takes date literals inside #...#. Other providers get the same text inside
                 // single quotes.
                 if (con.ConnectionString.StartsWith("Provider=Microsoft.Jet.OLEDB.4.0"))
