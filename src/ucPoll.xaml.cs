@@ -44,7 +44,7 @@ namespace SendMessageProject
             InitializeComponent();
         }
 
-        private void btnPrevius_Click_1(object sender, RoutedEventArgs e)
+        private void btnSave_Click_1(object sender, RoutedEventArgs e)
         {
             // The date and the time are checked before they are parsed below. The later HasValue
             // test repeats the date check, so its else branch is only reached if this one is removed.
@@ -92,13 +92,13 @@ namespace SendMessageProject
                         }
                         else
                         {
-                            UpdateDateBase(answer, StartDate);
+                            UpdateDataBase(answer, StartDate);
                             System.Windows.MessageBox.Show("تغییرات باموفقییت اعمال شد");
                         }
                     }
                     else
                     {
-                        UpdateDateBase(answer, StartDate);
+                        UpdateDataBase(answer, StartDate);
                         System.Windows.MessageBox.Show("تغییرات باموفقییت اعمال شد");
                     }
                 }
@@ -136,7 +136,7 @@ namespace SendMessageProject
             }
 
         }
-        private void UpdateDateBase(string MessageAnswer, DateTime ExpireDate)
+        private void UpdateDataBase(string MessageAnswer, DateTime ExpireDate)
         {
             OleDbCommand com1 = new OleDbCommand(" ", con);
             com1.Parameters.Clear();
@@ -229,11 +229,11 @@ namespace SendMessageProject
 
             poll.Clear();
         }
-        private void btnPrevius_MouseEnter_1(object sender, MouseEventArgs e)
+        private void btnSave_MouseEnter_1(object sender, MouseEventArgs e)
         {
         }
 
-        private void btnPrevius_MouseLeave_1(object sender, MouseEventArgs e)
+        private void btnSave_MouseLeave_1(object sender, MouseEventArgs e)
         {
         }
 
@@ -317,7 +317,7 @@ txtFalseSmsTexture.Text = "";
 
         }
 
-        private void tmpDelay_Loaded_1(object sender, RoutedEventArgs e)
+        private void tmpExpire_Loaded_1(object sender, RoutedEventArgs e)
         {
         }
 
@@ -409,11 +409,11 @@ txtFalseSmsTexture.Text = "";
             // button is clicked.
             if (txtPollName.Text.Trim() != "" && lstAllMessage.ItemsSource != null && poll.Count>0)
             {
-                btnPrevius.IsEnabled = true;
+                btnSave.IsEnabled = true;
             }
             else
             {
-                btnPrevius.IsEnabled = false;
+                btnSave.IsEnabled = false;
             }
         }
 
@@ -459,8 +459,8 @@ txtFalseSmsTexture.Text = "";
                     // The text ends in ';', so the last split piece is empty and is skipped.
                     if (item != "")
                     {
-                        string[] _mesagexAnser = item.Split(',');
-                        poll.Add(new csAnswerPoll(_mesagexAnser[0].ToString(), _mesagexAnser[1].ToString()));
+                        string[] answerPair = item.Split(',');
+                        poll.Add(new csAnswerPoll(answerPair[0], answerPair[1]));
                     }
                 }
                 lstAllMessage.ItemsSource = null;

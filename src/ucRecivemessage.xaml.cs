@@ -121,7 +121,6 @@ namespace SendMessageProject
 
                 ir.gartevel7.SMS_Service sms = new ir.gartevel7.SMS_Service();
                 string recive = sms.SMS_Get(MainWindow.SMSUserName, MainWindow.SMSPassword, "1");
-                csReplaceMessage replace = new csReplaceMessage();
                 if (Convert.ToInt16(recive) > 0)
                 {
                     while (Convert.ToInt32(recive) > 0)
@@ -157,11 +156,10 @@ namespace SendMessageProject
 
                 if (result != "[]")
                 {
-                    JsonSerializerSettings set = new JsonSerializerSettings();
                     var values = JsonConvert.DeserializeObject<List<Receive1000>>(result);
-                    foreach (var italic in values)
+                    foreach (var item in values)
                     {
-                        msgSMS sms = new msgSMS(italic.ID.ToString(), italic.FromNumber, italic.setDate, italic.Body);
+                        msgSMS sms = new msgSMS(item.ID.ToString(), item.FromNumber, item.setDate, item.Body);
                         new csAnswerMessageSecretary().Answer(sms);
                     }
                 }
@@ -213,7 +211,7 @@ namespace SendMessageProject
             }
             catch (Exception ee)
             {
-                MessageBox.Show(ee.Message.ToString(), "خطا");
+                MessageBox.Show(ee.Message, "خطا");
             }
             finally
             {
@@ -257,7 +255,7 @@ namespace SendMessageProject
             }
             catch (Exception ee)
             {
-                MessageBox.Show(ee.Message.ToString(), "خطا");
+                MessageBox.Show(ee.Message, "خطا");
             }
         }
         private void txtSearchShowMessage_GotFocus_1(object sender, RoutedEventArgs e)
@@ -271,7 +269,7 @@ namespace SendMessageProject
             }
             catch (Exception ee)
             {
-                MessageBox.Show(ee.Message.ToString(), "خطا");
+                MessageBox.Show(ee.Message, "خطا");
             }
         }
         private void txtSearchShowMessage_LostFocus_1(object sender, RoutedEventArgs e)
