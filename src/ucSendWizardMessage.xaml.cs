@@ -149,7 +149,7 @@ namespace SendMessageProject
             }
         }
 
-        private void edbBedCustomer_Checked_1(object sender, RoutedEventArgs e)
+        private void rdbBedCustomer_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -419,8 +419,8 @@ namespace SendMessageProject
                 rdbSelectAll_Checked_1(null, null);
             else if (rdbonSelect.IsChecked.Value)
                 rdbonSelect_Checked_1(null, null);
-            else if (edbBedCustomer.IsChecked.Value)
-                edbBedCustomer_Checked_1(null, null);
+            else if (rdbBedCustomer.IsChecked.Value)
+                rdbBedCustomer_Checked_1(null, null);
             else if (rdbBesCustomer.IsChecked.Value)
                 rdbBesCustomer_Checked_1(null, null);
         }
