@@ -120,7 +120,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbonSelect_Checked_1(object sender, RoutedEventArgs e)
+        private void rdbSelectNone_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -417,8 +417,8 @@ namespace SendMessageProject
         {
             if (rdbSelectAll.IsChecked.Value)
                 rdbSelectAll_Checked_1(null, null);
-            else if (rdbonSelect.IsChecked.Value)
-                rdbonSelect_Checked_1(null, null);
+            else if (rdbSelectNone.IsChecked.Value)
+                rdbSelectNone_Checked_1(null, null);
             else if (rdbBedCustomer.IsChecked.Value)
                 rdbBedCustomer_Checked_1(null, null);
             else if (rdbBesCustomer.IsChecked.Value)
