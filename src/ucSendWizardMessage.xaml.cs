@@ -302,8 +302,8 @@ namespace SendMessageProject
                             // comparison is false and no row qualifies.
                             var lstWizardMessageTemp = (lstWizardMessage.ItemsSource as List<csWizardMessage>).Where(p => 
                                 p.Active && 
-                                (decimal)p.Row >= txtStartRow.Value &&
-                                (decimal)p.Row <= txtEndRow.Value).ToList();
+                                p.Row >= txtStartRow.Value &&
+                                p.Row <= txtEndRow.Value).ToList();
 
                             // Stored in a static field so the value is set before the send window
                             // is built.
