@@ -20,7 +20,7 @@ namespace SendMessageProject
         /// True while manual entry is shown (txtTitle visible). False while the phone book combo is
         /// shown.
         /// </summary>
-        private bool flag = true;
+        private bool manualEntry = true;
         /// <summary>
         /// The send button starts disabled in the XAML and is enabled only by the text and
         /// selection handlers below.
@@ -118,7 +118,7 @@ namespace SendMessageProject
             {
                 // The first branch is manual entry, where all number radios are collapsed. The
                 // second accepts a visible radio whose content is all digits.
-                if (flag && txtTitle.Text != "ارسال به شماره" && txtNewMessage.Text != "" && rdbMob1.Visibility == Visibility.Collapsed && rdbMob2.Visibility == Visibility.Collapsed && rdbTell.Visibility == Visibility.Collapsed && txtTitle.Text != "" && System.Text.RegularExpressions.Regex.IsMatch(txtTitle.Text, "^\\d+$"))
+                if (manualEntry && txtTitle.Text != "ارسال به شماره" && txtNewMessage.Text != "" && rdbMob1.Visibility == Visibility.Collapsed && rdbMob2.Visibility == Visibility.Collapsed && rdbTell.Visibility == Visibility.Collapsed && txtTitle.Text != "" && System.Text.RegularExpressions.Regex.IsMatch(txtTitle.Text, "^\\d+$"))
                 {
                     btnSend.IsEnabled = true;
                 }
@@ -280,7 +280,7 @@ namespace SendMessageProject
             {
                 // Switching either way disables send. The next text or selection change has to
                 // enable it again.
-                if (flag == true)
+                if (manualEntry == true)
                 {
                     cmbSingleSendTell.Visibility = Visibility.Visible;
                     txtTitle.Visibility = Visibility.Collapsed;
@@ -288,7 +288,7 @@ namespace SendMessageProject
                     btnSend.IsEnabled = false;
                     // Index 0 is the prompt item, so no contact counts as chosen yet.
                     cmbSingleSendTell.SelectedIndex = 0;
-                    flag = !flag;
+                    manualEntry = !manualEntry;
                     // Both icons are collapsed first so exactly one ends up visible.
                     imgManual.Visibility = Visibility.Collapsed;
                     imgAutomatic.Visibility = Visibility.Collapsed;
@@ -304,7 +304,7 @@ namespace SendMessageProject
                     lblPhonebook.Text = "دفتر تلفن";
                     btnSend.IsEnabled = false;
                     txtTitle.Text = "";
-                    flag = !flag;
+                    manualEntry = !manualEntry;
                     imgManual.Visibility = Visibility.Collapsed;
                     imgAutomatic.Visibility = Visibility.Collapsed;
                     imgAutomatic.Visibility = Visibility.Visible;
