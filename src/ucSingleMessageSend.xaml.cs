@@ -208,11 +208,11 @@ namespace SendMessageProject
         {
             try
             {
-                // The contact search list sits inside the combo's cmb1 item. Choosing a row there
+                // The contact search list sits inside the combo's cmbContactSearch item. Choosing a row there
                 // fills the name and number radios.
                 ucSearchSingleSendMessage ShowContact = new ucSearchSingleSendMessage();
                 ShowContact.lstReport.SelectionChanged += new SelectionChangedEventHandler(lstReport_SelectionChanged);
-                cmb1.Content = ShowContact;
+                cmbContactSearch.Content = ShowContact;
             }
             catch (Exception ex)
             {
@@ -227,7 +227,7 @@ namespace SendMessageProject
                 {
                     // Every contact field is ToString'd, so a null fullname, mob1, mob2 or tell
                     // ends here in the error message.
-                    cmb2.Content = ((sender as ListView).SelectedItem as Classes.csContact).fullname.ToString();
+                    cmbContactName.Content = ((sender as ListView).SelectedItem as Classes.csContact).fullname.ToString();
                     rdbMob1.Content = ((sender as ListView).SelectedItem as Classes.csContact).mob1.ToString();
                     rdbMob2.Content = ((sender as ListView).SelectedItem as Classes.csContact).mob2.ToString();
                     rdbTell.Content = ((sender as ListView).SelectedItem as Classes.csContact).tell.ToString();
@@ -447,9 +447,9 @@ namespace SendMessageProject
         {
             try
             {
-                // When a contact name is present, any non-prompt pick is moved to cmb2 so the
+                // When a contact name is present, any non-prompt pick is moved to cmbContactName so the
                 // combo shows the name.
-                if (cmb2.Content != null && cmbSingleSendTell.SelectedIndex > 0)
+                if (cmbContactName.Content != null && cmbSingleSendTell.SelectedIndex > 0)
                 {
                     cmbSingleSendTell.SelectedIndex = 2;
                 }
