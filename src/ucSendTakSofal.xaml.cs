@@ -13,7 +13,7 @@ namespace SendMessageProject
     /// </summary>
     public partial class ucSendTakSofal : UserControl
     {
-        List<csContact> lstCustomer1 = new List<csContact>();
+        List<csContact> customerList = new List<csContact>();
 
         public ucSendTakSofal()
         {
@@ -24,9 +24,9 @@ namespace SendMessageProject
         {
             try
             {
-                lstCustomer1 = ucReportCustomer.LoadCustomers();
+                customerList = ucReportCustomer.LoadCustomers();
                 lstCustomer.ItemsSource = null;
-                lstCustomer.ItemsSource = lstCustomer1;
+                lstCustomer.ItemsSource = customerList;
             }
             catch (Exception ex)
             {
@@ -36,13 +36,13 @@ namespace SendMessageProject
 
         private void chkAll_Checked_1(object sender, RoutedEventArgs e)
         {
-            foreach (csContact item in lstCustomer1)
+            foreach (csContact item in customerList)
             {
                 item.Active = chkAll.IsChecked == true;
             }
             // csContact does not notify, so the list is rebound to show the new checks.
             lstCustomer.ItemsSource = null;
-            lstCustomer.ItemsSource = lstCustomer1;
+            lstCustomer.ItemsSource = customerList;
         }
 
         private void btnSend_Click_1(object sender, RoutedEventArgs e)
@@ -55,7 +55,7 @@ namespace SendMessageProject
                     return;
                 }
                 int c = 0;
-                List<csWizardMessage> lstSelect = lstCustomer1.Where(p => p.Active).Select(p => new csWizardMessage()
+                List<csWizardMessage> lstSelect = customerList.Where(p => p.Active).Select(p => new csWizardMessage()
                 {
                     Id = p.id,
                     Name = p.fullname,
