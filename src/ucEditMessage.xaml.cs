@@ -19,10 +19,10 @@ namespace SendMessageProject
         /// </summary>
         OleDbConnection con = new OleDbConnection(winLoginUserNamePass.connection);
 
-        csMessage lstEditMessage;
-        public ucEditMessage(csMessage _lstEditMessage)
+        csMessage messageFrame;
+        public ucEditMessage(csMessage _messageFrame)
         {
-            lstEditMessage = _lstEditMessage;
+            messageFrame = _messageFrame;
             this.InitializeComponent();
         }
         public ucEditMessage()
@@ -46,7 +46,7 @@ namespace SendMessageProject
                     txtTitleEdit.Text = "عنوان پیام";
                     btnSave.IsEnabled = false;
                 }
-                else if (txtNewMessage.Text != "" && (txtNewMessage.Text != lstEditMessage.message || txtTitleEdit.Text != lstEditMessage.title))
+                else if (txtNewMessage.Text != "" && (txtNewMessage.Text != messageFrame.message || txtTitleEdit.Text != messageFrame.title))
                     btnSave.IsEnabled = true;
             }
             catch (Exception ex)
@@ -63,7 +63,7 @@ namespace SendMessageProject
         {
             try
             {
-                if (txtTitleEdit.Text != "عنوان پیام" && txtNewMessage.Text != "" && (txtNewMessage.Text != lstEditMessage.message || txtTitleEdit.Text != lstEditMessage.title))
+                if (txtTitleEdit.Text != "عنوان پیام" && txtNewMessage.Text != "" && (txtNewMessage.Text != messageFrame.message || txtTitleEdit.Text != messageFrame.title))
                 {
                     btnSave.IsEnabled = true;
                 }
@@ -116,7 +116,7 @@ namespace SendMessageProject
         {
             try
             {
-                if (txtTitleEdit.Text != "عنوان پیام" && txtNewMessage.Text != "" && (txtNewMessage.Text != lstEditMessage.message || txtTitleEdit.Text != lstEditMessage.title))
+                if (txtTitleEdit.Text != "عنوان پیام" && txtNewMessage.Text != "" && (txtNewMessage.Text != messageFrame.message || txtTitleEdit.Text != messageFrame.title))
                 {
                     btnSave.IsEnabled = true;
                 }
@@ -136,8 +136,8 @@ namespace SendMessageProject
         {
             try
             {
-                txtTitleEdit.Text = lstEditMessage.title;
-                txtNewMessage.Text = lstEditMessage.message;
+                txtTitleEdit.Text = messageFrame.title;
+                txtNewMessage.Text = messageFrame.message;
             }
             catch (Exception ex)
             {
@@ -163,7 +163,7 @@ namespace SendMessageProject
                 cmd.Parameters.AddWithValue("@Title", txtTitleEdit.Text);
                 cmd.Parameters.AddWithValue("@Message", txtNewMessage.Text);
                 cmd.Parameters.AddWithValue("@DateSet", System.DateTime.Now.ToString("yyyy-MM-dd hh:mm tt"));
-                cmd.Parameters.AddWithValue("@id", lstEditMessage.id);
+                cmd.Parameters.AddWithValue("@id", messageFrame.id);
                 cmd.ExecuteNonQuery();
                 MessageBox.Show("تغییرات اعمال شد");
                 con.Close();
