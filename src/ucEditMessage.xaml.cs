@@ -59,7 +59,7 @@ namespace SendMessageProject
         /// the message is not empty, and something changed. The empty-title check runs last, so it
         /// overrides the first branch.
         /// </summary>
-        private void txtTitle_TextChanged_1(object sender, TextChangedEventArgs e)
+        private void txtTitleEdit_TextChanged_1(object sender, TextChangedEventArgs e)
         {
             try
             {
