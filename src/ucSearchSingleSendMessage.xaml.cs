@@ -54,7 +54,7 @@ namespace SendMessageProject
                     lstprivatetell.Add(new csContact(false,
                         Convert.ToInt32((item as DataRowView).Row.ItemArray[0]), i = i + 1,
                         Groupid,
-                        lst.Where(p => p.id == Groupid).FirstOrDefault().groupname.ToString(),
+                        lst.Where(p => p.id == Groupid).FirstOrDefault().groupname,
                         (item as DataRowView).Row.ItemArray[2].ToString(),
                         Convert.ToInt32((item as DataRowView).Row.ItemArray[3]),
                         (item as DataRowView).Row.ItemArray[4].ToString(),
@@ -91,7 +91,7 @@ namespace SendMessageProject
             {
                 List<csGroup> lst = new List<csGroup>();
                 // Columns are read by name here, so their order in Group does not matter.
-                OleDbCommand cmd = new OleDbCommand(string.Format("select * from [Group] "), con);
+                OleDbCommand cmd = new OleDbCommand("select * from [Group] ", con);
                 con.Open();
 
                 OleDbDataReader dr = cmd.ExecuteReader();
