@@ -38,7 +38,7 @@ namespace SendMessageProject
 
         int GroupIdPrivateTell = -1; int ReadyGroupId = -1;
         string ProductCode = "";
-        public static bool MobTwoChecked = false;
+        public static bool SelectTellChecked = false;
 
         private void lstWizardMessage_Loaded_1(object sender, RoutedEventArgs e)
         {
@@ -109,7 +109,7 @@ namespace SendMessageProject
                         // boxes already cleared, so it stops there.
                         rdbCustomerMob.IsChecked = false;
                         chkUniqNum.IsChecked = false;
-                        rdbSelectMobTwo.IsChecked = false;
+                        chkSelectTell.IsChecked = false;
                         lstWizardMessage.Items.Refresh();
                     }
                 }
@@ -139,7 +139,7 @@ namespace SendMessageProject
                     btnSend.IsEnabled = true;
                     lstWizardMessage.Items.Refresh();
                     rdbCustomerMob.IsChecked = false;
-                    rdbSelectMobTwo.IsChecked = false;
+                    chkSelectTell.IsChecked = false;
                     chkUniqNum.IsChecked = false;
                 }
             }
@@ -174,7 +174,7 @@ namespace SendMessageProject
                     }
                     rdbCustomerMob.IsChecked = false;
                     chkUniqNum.IsChecked = false;
-                    rdbSelectMobTwo.IsChecked = false;
+                    chkSelectTell.IsChecked = false;
                     lstWizardMessage.Items.Refresh();
                 }
             }
@@ -205,7 +205,7 @@ namespace SendMessageProject
                     }
                     rdbCustomerMob.IsChecked = false;
                     chkUniqNum.IsChecked = false;
-                    rdbSelectMobTwo.IsChecked = false;
+                    chkSelectTell.IsChecked = false;
                     lstWizardMessage.Items.Refresh();
                 }
             }
@@ -307,7 +307,7 @@ namespace SendMessageProject
 
                             // Stored in a static field so the value is set before the send window
                             // is built.
-                            MobTwoChecked = rdbSelectMobTwo.IsChecked.Value;
+                            SelectTellChecked = chkSelectTell.IsChecked.Value;
 
                             // With no qualifying row, no send window opens.
                             if (lstWizardMessageTemp.Count > 0)
@@ -543,7 +543,7 @@ namespace SendMessageProject
             imgLargeWizard.Visibility = Visibility.Hidden;
         }
 
-        private void rdbSelectMobTwo_Checked_1(object sender, RoutedEventArgs e)
+        private void chkSelectTell_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -568,7 +568,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbSelectMobTwo_Unchecked_1(object sender, RoutedEventArgs e)
+        private void chkSelectTell_Unchecked_1(object sender, RoutedEventArgs e)
         {
             UncheckedCheckBox();
         }

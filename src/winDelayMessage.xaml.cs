@@ -49,7 +49,7 @@ namespace SendMessageProject
                 {
                     // With the phone filter on in the wizard the row's Tell is used; otherwise the
                     // first number it has, in the order Mob, Tell, Mob2.
-                    string number = ucSendWizardMessage.MobTwoChecked && !string.IsNullOrEmpty(item.Tell) ? item.Tell
+                    string number = ucSendWizardMessage.SelectTellChecked && !string.IsNullOrEmpty(item.Tell) ? item.Tell
                         : !string.IsNullOrEmpty(item.Mob) ? item.Mob : !string.IsNullOrEmpty(item.Tell) ? item.Tell : item.Mob2 ?? "";
                     // A delayed send gives no answer, so it counts as sent.
                     string answer = "";
