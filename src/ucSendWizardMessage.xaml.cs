@@ -70,7 +70,7 @@ namespace SendMessageProject
                     // checkboxes runs their Unchecked handlers only when they were checked.
                     rdbSelectAll.IsChecked = true;
                     chkUniqNum.IsChecked = false;
-                    rdbCustomerMob.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
                 }
                 else
                 {
@@ -107,7 +107,7 @@ namespace SendMessageProject
                         // Clearing a checked checkbox fires its Unchecked handler, which calls
                         // UncheckedCheckBox and runs this method again. The second run finds the
                         // boxes already cleared, so it stops there.
-                        rdbCustomerMob.IsChecked = false;
+                        chkCustomerMob.IsChecked = false;
                         chkUniqNum.IsChecked = false;
                         chkSelectTell.IsChecked = false;
                         lstWizardMessage.Items.Refresh();
@@ -138,7 +138,7 @@ namespace SendMessageProject
                     }
                     btnSend.IsEnabled = true;
                     lstWizardMessage.Items.Refresh();
-                    rdbCustomerMob.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
                     chkSelectTell.IsChecked = false;
                     chkUniqNum.IsChecked = false;
                 }
@@ -172,7 +172,7 @@ namespace SendMessageProject
                             }
                         }
                     }
-                    rdbCustomerMob.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
                     chkUniqNum.IsChecked = false;
                     chkSelectTell.IsChecked = false;
                     lstWizardMessage.Items.Refresh();
@@ -203,7 +203,7 @@ namespace SendMessageProject
                         }
 
                     }
-                    rdbCustomerMob.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
                     chkUniqNum.IsChecked = false;
                     chkSelectTell.IsChecked = false;
                     lstWizardMessage.Items.Refresh();
@@ -215,7 +215,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbCustomerMob_Checked_1(object sender, RoutedEventArgs e)
+        private void chkCustomerMob_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -396,7 +396,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbCustomerMob_Unchecked_1(object sender, RoutedEventArgs e)
+        private void chkCustomerMob_Unchecked_1(object sender, RoutedEventArgs e)
         {
             try
             {
