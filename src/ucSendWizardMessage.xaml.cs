@@ -38,7 +38,7 @@ namespace SendMessageProject
 
         int GroupIdPrivateTell = -1; int ReadyGroupId = -1;
         string ProductCode = "";
-        public static bool MobTwoChecked = false;
+        public static bool SelectTellChecked = false;
 
         private void lstWizardMessage_Loaded_1(object sender, RoutedEventArgs e)
         {
@@ -70,7 +70,7 @@ namespace SendMessageProject
                     // checkboxes runs their Unchecked handlers only when they were checked.
                     rdbSelectAll.IsChecked = true;
                     chkUniqNum.IsChecked = false;
-                    rdbCustomerMob.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
                 }
                 else
                 {
@@ -107,9 +107,9 @@ namespace SendMessageProject
                         // Clearing a checked checkbox fires its Unchecked handler, which calls
                         // UncheckedCheckBox and runs this method again. The second run finds the
                         // boxes already cleared, so it stops there.
-                        rdbCustomerMob.IsChecked = false;
+                        chkCustomerMob.IsChecked = false;
                         chkUniqNum.IsChecked = false;
-                        rdbSelectMobTwo.IsChecked = false;
+                        chkSelectTell.IsChecked = false;
                         lstWizardMessage.Items.Refresh();
                     }
                 }
@@ -120,7 +120,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbonSelect_Checked_1(object sender, RoutedEventArgs e)
+        private void rdbSelectNone_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -138,8 +138,8 @@ namespace SendMessageProject
                     }
                     btnSend.IsEnabled = true;
                     lstWizardMessage.Items.Refresh();
-                    rdbCustomerMob.IsChecked = false;
-                    rdbSelectMobTwo.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
+                    chkSelectTell.IsChecked = false;
                     chkUniqNum.IsChecked = false;
                 }
             }
@@ -149,7 +149,7 @@ namespace SendMessageProject
             }
         }
 
-        private void edbBedCustomer_Checked_1(object sender, RoutedEventArgs e)
+        private void rdbBedCustomer_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -172,9 +172,9 @@ namespace SendMessageProject
                             }
                         }
                     }
-                    rdbCustomerMob.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
                     chkUniqNum.IsChecked = false;
-                    rdbSelectMobTwo.IsChecked = false;
+                    chkSelectTell.IsChecked = false;
                     lstWizardMessage.Items.Refresh();
                 }
             }
@@ -203,9 +203,9 @@ namespace SendMessageProject
                         }
 
                     }
-                    rdbCustomerMob.IsChecked = false;
+                    chkCustomerMob.IsChecked = false;
                     chkUniqNum.IsChecked = false;
-                    rdbSelectMobTwo.IsChecked = false;
+                    chkSelectTell.IsChecked = false;
                     lstWizardMessage.Items.Refresh();
                 }
             }
@@ -215,7 +215,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbCustomerMob_Checked_1(object sender, RoutedEventArgs e)
+        private void chkCustomerMob_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -302,12 +302,12 @@ namespace SendMessageProject
                             // comparison is false and no row qualifies.
                             var lstWizardMessageTemp = (lstWizardMessage.ItemsSource as List<csWizardMessage>).Where(p => 
                                 p.Active && 
-                                (decimal)p.Row >= txtStartRow.Value &&
-                                (decimal)p.Row <= txtEndRow.Value).ToList();
+                                p.Row >= txtStartRow.Value &&
+                                p.Row <= txtEndRow.Value).ToList();
 
                             // Stored in a static field so the value is set before the send window
                             // is built.
-                            MobTwoChecked = rdbSelectMobTwo.IsChecked.Value;
+                            SelectTellChecked = chkSelectTell.IsChecked.Value;
 
                             // With no qualifying row, no send window opens.
                             if (lstWizardMessageTemp.Count > 0)
@@ -396,7 +396,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbCustomerMob_Unchecked_1(object sender, RoutedEventArgs e)
+        private void chkCustomerMob_Unchecked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -417,10 +417,10 @@ namespace SendMessageProject
         {
             if (rdbSelectAll.IsChecked.Value)
                 rdbSelectAll_Checked_1(null, null);
-            else if (rdbonSelect.IsChecked.Value)
-                rdbonSelect_Checked_1(null, null);
-            else if (edbBedCustomer.IsChecked.Value)
-                edbBedCustomer_Checked_1(null, null);
+            else if (rdbSelectNone.IsChecked.Value)
+                rdbSelectNone_Checked_1(null, null);
+            else if (rdbBedCustomer.IsChecked.Value)
+                rdbBedCustomer_Checked_1(null, null);
             else if (rdbBesCustomer.IsChecked.Value)
                 rdbBesCustomer_Checked_1(null, null);
         }
@@ -543,7 +543,7 @@ namespace SendMessageProject
             imgLargeWizard.Visibility = Visibility.Hidden;
         }
 
-        private void rdbSelectMobTwo_Checked_1(object sender, RoutedEventArgs e)
+        private void chkSelectTell_Checked_1(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -568,7 +568,7 @@ namespace SendMessageProject
             }
         }
 
-        private void rdbSelectMobTwo_Unchecked_1(object sender, RoutedEventArgs e)
+        private void chkSelectTell_Unchecked_1(object sender, RoutedEventArgs e)
         {
             UncheckedCheckBox();
         }
