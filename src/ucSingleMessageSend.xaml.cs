@@ -208,8 +208,8 @@ namespace SendMessageProject
         {
             try
             {
-                // The contact search list sits inside the combo's cmbContactSearch item. Choosing a row there
-                // fills the name and number radios.
+                // The contact search list sits inside the combo's cmbContactSearch item. Choosing a
+                // row there fills the name and number radios.
                 ucSearchSingleSendMessage ShowContact = new ucSearchSingleSendMessage();
                 ShowContact.lstReport.SelectionChanged += new SelectionChangedEventHandler(lstReport_SelectionChanged);
                 cmbContactSearch.Content = ShowContact;
@@ -447,8 +447,8 @@ namespace SendMessageProject
         {
             try
             {
-                // When a contact name is present, any non-prompt pick is moved to cmbContactName so the
-                // combo shows the name.
+                // When a contact name is present, any non-prompt pick is moved to cmbContactName so
+                // the combo shows the name.
                 if (cmbContactName.Content != null && cmbSingleSendTell.SelectedIndex > 0)
                 {
                     cmbSingleSendTell.SelectedIndex = 2;
