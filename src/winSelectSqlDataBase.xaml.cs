@@ -104,8 +104,6 @@ namespace SendMessageProject
                     {
                         using (DataClasses1DataContext db = new DataClasses1DataContext(conn))
                         {
-
-
                             // Each query throws when this database lacks the mapped table or its
                             // columns differ, so the catch skips it; a name is listed only if all
                             // three tables load.
